@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AutoStartDialogue : MonoBehaviour
+{
+    public bool isDone;
+}

@@ -1,0 +1,158 @@
+using System.Collections;
+using UnityEngine;
+using Yarn.Unity;
+
+public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
+{
+    public Dice_HospitalCheck hosCheck;
+    public Dice_HouseCheck houseCheck;
+    public Dice_EnvCheck envCheck;
+    public Dice_GradCheck gradCheck;
+    public Dice_JobCheck jobCheck;
+    public Dice_Job2Check job2Check;
+    public Dice_NatDiCheck natDiCheck;
+    public Dice_ParentSick sickCheck;
+    public Dice_Burglary burCheck;
+
+    #region Setup
+    private void Start() {
+        hosCheck = GetComponent<Dice_HospitalCheck>();
+        houseCheck = GetComponent<Dice_HouseCheck>();
+        envCheck = GetComponent<Dice_EnvCheck>();
+        gradCheck = GetComponent<Dice_GradCheck>();
+        jobCheck = GetComponent<Dice_JobCheck>();
+        job2Check = GetComponent<Dice_Job2Check>();
+        natDiCheck = GetComponent<Dice_NatDiCheck>();
+        sickCheck = GetComponent<Dice_ParentSick>();
+        burCheck = GetComponent<Dice_Burglary>();
+    }
+
+    [YarnCommand("rollDice")]
+    public void RollDiceForBranch() {
+        PanelInfo[] diceRoll = SingletonMonoBehaviour<GameManager>.Instance.ReturnActualPanel(SingletonMonoBehaviour<GameManager>.Instance.panelNum);
+        if (diceRoll.Length == 0) {
+            return;
+        }
+        if (diceRoll[0].nameOfIncident == EventCheck.None && diceRoll[0].nameOfDisaster == DisasterCheck.None) {
+            return;
+        }
+        if (diceRoll[0].isSecretBranch == false)
+        {
+            SingletonMonoBehaviour<UIManager>.Instance.SetupDiceRoll();
+            SingletonMonoBehaviour<UIManager>.Instance.SetupCharOddsMenu();
+            SingletonMonoBehaviour<UIManager>.Instance.SetupOddsMenu(diceRoll[0]);
+        }
+        else 
+        {
+            var x = NoOddsMenu();
+            StartCoroutine(x);
+        }   
+    }
+
+    IEnumerator NoOddsMenu()
+    {
+        RollActualDice();   
+        yield return new WaitForSeconds(0.5f);
+        SingletonMonoBehaviour<GameManager>.Instance.TurnOnAutoMoveToNextPanelFlag();
+        yield return new WaitForSeconds(0.5f);
+        SingletonMonoBehaviour<GameManager>.Instance.MoveToNextPanelInPanelSet();
+    }
+
+    public void RollActualDice() {
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("rollDice");
+        //Roll actual dice 
+        SingletonMonoBehaviour<GameManager>.Instance.randomChance = Random.Range(SingletonMonoBehaviour<Settings>.Instance.minRoll, SingletonMonoBehaviour<Settings>.Instance.maxRoll);
+        //Access current panel
+        PanelInfo[] diceRoll = SingletonMonoBehaviour<GameManager>.Instance.ReturnActualPanel(SingletonMonoBehaviour<GameManager>.Instance.panelNum);
+        if (diceRoll.Length == 0 ) {
+            return;
+        }
+        if (diceRoll[0].nameOfIncident == EventCheck.None && diceRoll[0].nameOfDisaster == DisasterCheck.None) {
+            return;
+        }
+        //Get Main Panel creation info
+        var x = WaitForDisplayBar(diceRoll[0]);
+        StartCoroutine(x);
+    }
+
+    IEnumerator WaitForDisplayBar(PanelInfo panelInfoList)
+    {
+        if (panelInfoList.isSecretBranch == false)
+        {
+            yield return SingletonMonoBehaviour<UIManager>.Instance.ShowDiceRollResults();
+        }
+        //Create branching paths
+        CreateBranchingPaths(panelInfoList);
+    }
+
+    private void CreateBranchingPaths(PanelInfo diceRoll) {
+        //Character info
+        CharacterInfo charcteristicTop = SingletonMonoBehaviour<GameManager>.Instance.topInfo;
+        CharacterInfo charcteristicBottom = SingletonMonoBehaviour<GameManager>.Instance.bottomInfo;
+        
+        InMemoryVariableStorage tempStorageTop = SingletonMonoBehaviour<GameManager>.Instance.memStorageTop;
+        InMemoryVariableStorage tempStorageBottom = SingletonMonoBehaviour<GameManager>.Instance.memStorageBottom;
+        
+        //Yarn Spinner
+        PlayerSceneCont yarnAccess = FindObjectOfType<PlayerSceneCont>();
+        if (yarnAccess == null) {
+            return;
+        }
+        switch (diceRoll.nameOfIncident) {
+            case EventCheck.HospitalCheck:
+                tempStorageTop.SetValue("$isFirstSickBranch", hosCheck.DiceCheck(charcteristicTop.charClass));
+                tempStorageBottom.SetValue("$isFirstSickBranch", hosCheck.DiceCheck(charcteristicBottom.charClass));
+                yarnAccess.SetupFuturePanelsForBranching(EventCheck.HospitalCheck, diceRoll.panelSetNum, diceRoll.panelNum);
+                break;
+            case EventCheck.HouseCheck:
+                tempStorageTop.SetValue("$chooseHouse", SingletonMonoBehaviour<ChanceManager>.Instance.houseCheck.DiceCheck(charcteristicTop.charClass));
+                tempStorageBottom.SetValue("$chooseHouse", SingletonMonoBehaviour<ChanceManager>.Instance.houseCheck.DiceCheck(charcteristicBottom.charClass));
+                yarnAccess.SetupFuturePanelsForBranching(EventCheck.HouseCheck, diceRoll.panelSetNum, diceRoll.panelNum);
+                break;
+            case EventCheck.EnvCheck: 
+                tempStorageTop.SetValue("$chooseEnv", SingletonMonoBehaviour<ChanceManager>.Instance.envCheck.DiceCheck(charcteristicTop.charClass));
+                tempStorageBottom.SetValue("$chooseEnv", SingletonMonoBehaviour<ChanceManager>.Instance.envCheck.DiceCheck(charcteristicBottom.charClass));
+                yarnAccess.SetupFuturePanelsForBranching(EventCheck.EnvCheck, diceRoll.panelSetNum, diceRoll.panelNum);
+                break;
+            case EventCheck.GradCheck:
+                tempStorageTop.SetValue("$panelGraduate", SingletonMonoBehaviour<ChanceManager>.Instance.gradCheck.DiceCheck(charcteristicTop));
+                tempStorageBottom.SetValue("$panelGraduate", SingletonMonoBehaviour<ChanceManager>.Instance.gradCheck.DiceCheck(charcteristicBottom));
+                yarnAccess.SetupFuturePanelsForBranching(EventCheck.GradCheck, diceRoll.panelSetNum, diceRoll.panelNum);
+                break;
+            case EventCheck.JobCheck:
+                tempStorageTop.SetValue("$panelJob", SingletonMonoBehaviour<ChanceManager>.Instance.jobCheck.DiceCheck(charcteristicTop));
+                tempStorageBottom.SetValue("$panelJob", SingletonMonoBehaviour<ChanceManager>.Instance.jobCheck.DiceCheck(charcteristicBottom));
+                yarnAccess.SetupFuturePanelsForBranching(EventCheck.JobCheck, diceRoll.panelSetNum, diceRoll.panelNum);
+                break;
+            case EventCheck.Job2Check:
+                tempStorageTop.SetValue("$panelJob", SingletonMonoBehaviour<ChanceManager>.Instance.job2Check.DiceCheck(charcteristicTop));
+                tempStorageBottom.SetValue("$panelJob", SingletonMonoBehaviour<ChanceManager>.Instance.job2Check.DiceCheck(charcteristicBottom));
+                yarnAccess.SetupFuturePanelsForBranching(EventCheck.Job2Check, diceRoll.panelSetNum, diceRoll.panelNum);
+                break;
+            case EventCheck.NatDiCheck:
+                tempStorageTop.SetValue("$finalDisaster", SingletonMonoBehaviour<ChanceManager>.Instance.natDiCheck.DiceCheck(charcteristicTop));
+                tempStorageBottom.SetValue("$finalDisaster", SingletonMonoBehaviour<ChanceManager>.Instance.natDiCheck.DiceCheck(charcteristicBottom));
+                yarnAccess.SetupFuturePanelsForBranching(EventCheck.NatDiCheck, diceRoll.panelSetNum, diceRoll.panelNum);
+                break;
+        }
+        switch (diceRoll.nameOfDisaster) {
+            case DisasterCheck.ParentSick:
+                tempStorageTop.SetValue("$isParentSick", SingletonMonoBehaviour<ChanceManager>.Instance.sickCheck.DiceCheck(charcteristicTop.charClass));
+                tempStorageBottom.SetValue("$isParentSick", SingletonMonoBehaviour<ChanceManager>.Instance.sickCheck.DiceCheck(charcteristicBottom.charClass));
+                if (SingletonMonoBehaviour<GameManager>.Instance.isParentSick == false) {
+                    return;
+                }
+                yarnAccess.SetupDisasterBranching(DisasterCheck.ParentSick, diceRoll.panelSetNum, diceRoll.panelNum);
+                break;
+            case DisasterCheck.Burglary:
+                tempStorageTop.SetValue("$panelBurglary", SingletonMonoBehaviour<ChanceManager>.Instance.burCheck.DiceCheck(charcteristicTop.charClass));
+                tempStorageBottom.SetValue("$panelBurglary", SingletonMonoBehaviour<ChanceManager>.Instance.burCheck.DiceCheck(charcteristicBottom.charClass));
+                if (SingletonMonoBehaviour<GameManager>.Instance.isBurglared == false) {
+                    return;
+                }
+                yarnAccess.SetupDisasterBranching(DisasterCheck.Burglary, diceRoll.panelSetNum, diceRoll.panelNum);
+                break;
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,154 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Sets a scene background's sprite and its child emotes from the character's class. At most one
+/// branching-event component and one disaster component on the same object may then override that
+/// setup.
+/// </summary>
+public class ChangeBg : MonoBehaviour
+{
+    [Header("Branching Event")]
+    public EventCheck branching;
+    public DisasterCheck disaster;
+    [Header("Sprite List")]
+    public SO_Backgrounds bgSprites;
+    [Header("Bg Emote List")]
+    public BgEmote[] bgEmotes;
+
+    void Awake()
+    {
+        // Only BgEmote components on this object and its active children at Awake are collected.
+        // Emotes added or activated later are not driven by this class.
+        bgEmotes = gameObject.transform.GetComponentsInChildren<BgEmote>();
+    }
+
+    public void SetupBg(CharacterInfo thisCharInfo)
+    {
+        // Base sprite and emotes are set first so that the event and disaster components called
+        // below overwrite them, rather than the reverse.
+        SetupBgAppearance(thisCharInfo, bgSprites);
+        SetupBgEmotes(thisCharInfo);
+        if (branching != EventCheck.NoEvent)
+        {
+            switch (branching)
+            {
+                case EventCheck.HospitalCheck:
+                    Bg_HospitalCheck y = GetComponent<Bg_HospitalCheck>();
+                    if (y != null){ y.ChangeBg(thisCharInfo); }
+                    break;
+                case EventCheck.HouseCheck:
+                    Bg_HouseCheck h = GetComponent<Bg_HouseCheck>();
+                    if (h != null) { h.ChangeBg(thisCharInfo); }
+                    break;
+                case EventCheck.EnvCheck:
+                    Bg_EnvCheck e = GetComponent<Bg_EnvCheck>();
+                    if (e != null) { e.ChangeBg(thisCharInfo); }
+                    break;
+                case EventCheck.GradCheck:
+                    Bg_GradCheck g = GetComponent<Bg_GradCheck>();
+                    if (g != null){ g.ChangeBg(thisCharInfo); }
+                    break;
+                case EventCheck.JobCheck:
+                    Bg_JobCheck o = GetComponent<Bg_JobCheck>();
+                    if (o != null){ o.ChangeBg(thisCharInfo); }
+                    break;
+                case EventCheck.Job2Check:
+                    Bg_Job2Check p = GetComponent<Bg_Job2Check>();
+                    if (p != null){ p.ChangeBg(thisCharInfo); }
+                    break;
+                case EventCheck.NatDiCheck:
+                    Bg_NatDiCheck d = GetComponent<Bg_NatDiCheck>();
+                    if (d != null){ d.ChangeBg(thisCharInfo); }
+                    break;
+            }
+        }
+        // Runs after the branching override, so a disaster wins when both change the same
+        // renderer. It applies only while the matching GameManager flag is set.
+        if (disaster != DisasterCheck.NoDisaster)
+        {
+            switch (disaster)
+            {
+                case DisasterCheck.ParentSick:
+                    if (SingletonMonoBehaviour<GameManager>.Instance.isParentSick)
+                    {
+                        Bg_ParentSick z = GetComponent<Bg_ParentSick>();
+                        if(z != null){ z.ChangeBg(thisCharInfo);}
+                    }
+                    break;
+                case DisasterCheck.Burglary:
+                    if (SingletonMonoBehaviour<GameManager>.Instance.isBurglared)
+                    {
+                        Bg_Burglary q = GetComponent<Bg_Burglary>();
+                        if (q != null) { q.ChangeBg(thisCharInfo); }
+                    }
+                    break;
+            }
+        }
+    }
+
+    public void SetupBgAppearance(CharacterInfo thisCharInfo, SO_Backgrounds bgSprites)
+    {
+        if(bgSprites == null) { return; }
+        SpriteRenderer thisSprRend = GetComponent<SpriteRenderer>();
+        if (thisSprRend == null) { return; }
+        // Any class other than Rich falls through to the poor background.
+        if (thisCharInfo.charClass == ClassHier.Rich)
+        {
+            thisSprRend.sprite = bgSprites.richBg;
+        }
+        else
+        {
+            thisSprRend.sprite = bgSprites.poorBg;
+        }
+    }
+
+    /// <summary>
+    /// Replaces only the background sprite; emotes keep their current on or off state.
+    /// </summary>
+    public void SetupDeathPanel()
+    {
+        SpriteRenderer thisSprRend = GetComponent<SpriteRenderer>();
+        if (thisSprRend == null) { return; }
+        thisSprRend.sprite = SingletonMonoBehaviour<PlayerManager>.Instance.deathPanel;
+    }
+
+    private void SetupBgEmotes(CharacterInfo info)
+    {
+        // Emotes are hidden when the background sprite for the character's class is unset. A class
+        // that is neither Rich nor Poor leaves the emotes untouched here.
+        if (bgSprites == null) { return; }
+        for (int i = 0; i < bgEmotes.Length; i++)
+        {
+            if(info.charClass == ClassHier.Rich)
+            {
+                if(bgSprites.richBg == null) { bgEmotes[i].TurnOffEmoteSprRend(); }
+                else { bgEmotes[i].SetUpBgEmote(info); }
+            }
+            if (info.charClass == ClassHier.Poor)
+            {
+                if(bgSprites.poorBg == null) { bgEmotes[i].TurnOffEmoteSprRend(); }
+                else { bgEmotes[i].SetUpBgEmote(info); }
+            }
+        }
+    }
+
+    public void ChangeBgEmote(CharacterInfo info, SO_Backgrounds getEmote)
+    {
+        // A null set leaves every emote as it is.
+        if(getEmote == null) { return; }
+        for (int i = 0; i < bgEmotes.Length; i++)
+        {
+            bgEmotes[i].ChangeBgEmote(info, getEmote);
+        }
+    }
+
+    public void TurnOnOffEmotes(bool isOn)
+    {
+        for (int i = 0; i < bgEmotes.Length; i++)
+        {
+            if (isOn) { bgEmotes[i].TurnOnEmote();  }
+            else{ bgEmotes[i].TurnOffEmote(); }
+        }
+    }
+}

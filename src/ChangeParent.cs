@@ -1,0 +1,256 @@
+using UnityEngine;
+using TMPro;
+using UnityEngine.UI;
+
+public class ChangeParent : MonoBehaviour
+{
+    public bool isMainChar;
+    public bool isParent2;
+    public SceneName sceneReq = SceneName.IntroScene;
+    CharacterInfo getParentInfo;
+    public SO_Person rich_male;
+    public SO_Person rich_male2;
+    public SO_Person poor_male;
+    public SO_Person poor_male2;
+    public SO_Person rich_female;
+    public SO_Person rich_female2;
+    public SO_Person poor_female;
+    public SO_Person poor_female2;
+    private SpriteRenderer skinRend;
+    private SpriteRenderer hairRend;
+    private SpriteRenderer bodyRend;
+
+    private void Awake() 
+    {
+        if (sceneReq != SceneName.IntroScene)
+        {
+            if (gameObject.transform.parent.parent.position.y > 0)
+            {
+                isMainChar = SingletonMonoBehaviour<GameManager>.Instance.topInfo.isMainChar;
+            }
+            else
+            {
+                isMainChar = SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.isMainChar;
+            }
+        }
+        
+        SpriteRenderer[] sprites = gameObject.transform.GetComponentsInChildren<SpriteRenderer>();
+
+        for (int i = 0; i < sprites.Length; i++)
+        {
+            if (sprites[i].gameObject.name == "FamFace")
+            {
+                skinRend = sprites[i];
+            }
+
+            if (sprites[i].gameObject.name == "FamHair")
+            {
+                hairRend = sprites[i];
+            }
+
+            if (sprites[i].gameObject.name == "FamBody")
+            {
+                bodyRend = sprites[i];
+            }
+        }
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        UpdateParentsInfo();
+        
+    }
+
+    void UpdateParentsInfo()
+    {
+        getParentInfo = new CharacterInfo();
+
+        if (isMainChar) // if it is up or down
+        {
+            if (SingletonMonoBehaviour<GameManager>.Instance.topInfo.isMainChar)
+            {
+                getParentInfo = SingletonMonoBehaviour<GameManager>.Instance.topInfo;
+            }
+            else // if this main char is bottom row
+            {
+                getParentInfo = SingletonMonoBehaviour<GameManager>.Instance.bottomInfo;
+            }
+        }
+        else // if it is parallel character's parents
+        {
+            if (SingletonMonoBehaviour<GameManager>.Instance.topInfo.isMainChar) // if it is the parent of bottom characteres parents
+            {
+                getParentInfo = SingletonMonoBehaviour<GameManager>.Instance.bottomInfo;
+            }
+            else // if this main char is bottom row
+            {
+                getParentInfo = SingletonMonoBehaviour<GameManager>.Instance.topInfo;
+            }
+        }
+
+        switch(getParentInfo.parentType)
+        {
+            case Parent.HetParents:
+                if (isParent2)
+                {
+                    if (getParentInfo.charClass == Status.Rich)
+                    {
+                        ChangeCharacterImage(rich_male2);
+                    }
+                    else
+                    {
+                        ChangeCharacterImage(poor_male2);
+                    }
+                }
+                if (!isParent2)
+                {
+                    if (getParentInfo.charClass == Status.Rich)
+                    {
+                        ChangeCharacterImage(rich_female);
+                    }
+                    else
+                    {
+                        ChangeCharacterImage(poor_female);
+                    }
+                }
+                break;
+
+            case Parent.SingleMum:
+                if (isParent2)
+                {
+                    gameObject.SetActive(false);
+                }
+                if (!isParent2)
+                {
+                    if (getParentInfo.charClass == Status.Rich)
+                    {
+                        ChangeCharacterImage(rich_female);
+                    }
+                    else
+                    {
+                        ChangeCharacterImage(poor_female);
+                    }
+                }
+                break;
+
+            case Parent.SingleDad:
+                if (isParent2)
+                {
+                    gameObject.SetActive(false);
+                }
+                if (!isParent2)
+                {
+                    if (getParentInfo.charClass == Status.Rich)
+                    {
+                        ChangeCharacterImage(rich_male);
+                    }
+                    else
+                    {
+                        ChangeCharacterImage(poor_male);
+                    }
+                }
+                break;
+
+            case Parent.LesParents:
+                if (isParent2)
+                {
+                    if (getParentInfo.charClass == Status.Rich)
+                    {
+                        ChangeCharacterImage(rich_female2);
+                    }
+                    else
+                    {
+                        ChangeCharacterImage(poor_female2);
+                    }
+                }
+                if (!isParent2)
+                {
+                    if (getParentInfo.charClass == Status.Rich)
+                    {
+                        ChangeCharacterImage(rich_female);
+                    }
+                    else
+                    {
+                        ChangeCharacterImage(poor_female);
+                    }
+                }
+                break;
+
+            case Parent.GayParents:
+                if (isParent2)
+                {
+                    if (getParentInfo.charClass == Status.Rich)
+                    {
+                        ChangeCharacterImage(rich_male2);
+                    }
+                    else
+                    {
+                        ChangeCharacterImage(poor_male2);
+                    }
+                }
+                if (!isParent2)
+                {
+                    if (getParentInfo.charClass == Status.Rich)
+                    {
+                        ChangeCharacterImage(rich_male);
+                    }
+                    else
+                    {
+                        ChangeCharacterImage(poor_male);
+                    }
+                }
+                break;
+        }
+    }
+
+    void ChangeCharacterImage(SO_Person fam)
+    {
+        if (fam.face != null && skinRend != null)
+        {
+            skinRend.sprite = fam.face;
+        }
+
+        if (fam.hair != null && hairRend != null)
+        {
+            hairRend.sprite = fam.hair;
+        }
+
+        if (fam.body != null && bodyRend != null)
+        {
+            bodyRend.sprite = fam.body;
+        }
+
+        ChangeCharacterSkin();
+    }
+
+    void ChangeCharacterSkin()
+    {
+        if (!isParent2 || (isParent2 && !getParentInfo.isParentInterracial))
+        {
+            if (getParentInfo.charSkin == Status.Light)
+            {
+                skinRend.color = SingletonMonoBehaviour<GameManager>.Instance.lightSkinOptions[getParentInfo.skinColor];
+                hairRend.color = SingletonMonoBehaviour<GameManager>.Instance.lightHairOptions[getParentInfo.hairColor];
+            }
+            else
+            {
+                skinRend.color = SingletonMonoBehaviour<GameManager>.Instance.darkSkinOptions[getParentInfo.skinColor];
+                hairRend.color = SingletonMonoBehaviour<GameManager>.Instance.darkHairOptions[getParentInfo.hairColor];
+            }
+        }
+
+        if (isParent2 && getParentInfo.isParentInterracial)
+        {
+            if (getParentInfo.parentSkinTone == Skintone.Dark)
+            {
+                skinRend.color = SingletonMonoBehaviour<GameManager>.Instance.darkSkinOptions[getParentInfo.parent2SkinColor];
+                hairRend.color = SingletonMonoBehaviour<GameManager>.Instance.darkHairOptions[getParentInfo.parent2HairColor];
+            }
+            else
+            {
+                skinRend.color = SingletonMonoBehaviour<GameManager>.Instance.lightSkinOptions[getParentInfo.parent2SkinColor];
+                hairRend.color = SingletonMonoBehaviour<GameManager>.Instance.lightHairOptions[getParentInfo.parent2HairColor];
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PlayGlassCracking : MonoBehaviour
+{
+    private void OnEnable() 
+    {
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("glassCrack");
+    }
+}

@@ -1,0 +1,85 @@
+using UnityEngine;
+using TMPro;
+using UnityEngine.UI;
+
+public class PlayerNameDisplay : MonoBehaviour
+{
+    [SerializeField]private bool topRow;
+    private TextMeshProUGUI textBox;
+    private Image textImg;
+    [SerializeField]private Sprite nameMCTag;
+    [SerializeField]private Sprite nameTag;
+
+    private void Awake() 
+    {
+        textBox = GetComponentInChildren<TMPro.TextMeshProUGUI>();
+        textImg = GetComponentInChildren<UnityEngine.UI.Image>();
+    }
+
+    private void SetupCharName()
+    {
+
+        if (textBox == null)
+        {
+            return;
+        }
+
+        PlayerSceneCont playerCont = FindObjectOfType<PlayerSceneCont>();
+        
+        if (playerCont == null)
+        {
+            return;
+        }
+        
+        if (!playerCont.isParallelComic)
+        {
+            textBox.gameObject.SetActive(false);
+            textImg.gameObject.SetActive(false);
+        }
+        else
+        {
+            textBox.gameObject.SetActive(true);
+            textImg.gameObject.SetActive(true);
+            if (topRow){
+                textBox.text = SingletonMonoBehaviour<GameManager>.Instance.topInfo.charName;
+            } else {
+                textBox.text = SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.charName;
+            }
+        }
+
+        SetNameTagColour();
+    }
+
+    private void SetNameTagColour()
+    {
+        if (nameTag == null){
+            return;
+        }
+        
+        textImg.sprite = nameTag;
+        textBox.color = new Color32(130, 0, 0, 255);
+
+        if (topRow && SingletonMonoBehaviour<GameManager>.Instance.topInfo.isMainChar ||
+            !topRow && SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.isMainChar)
+        {
+            if (nameMCTag == null){
+            return;
+            }
+            textImg.sprite = nameMCTag;
+            textBox.color = new Color(255f, 255f, 255f, 255f);
+        }
+    }
+
+    private void OnEnable() 
+    {
+        EventHandler.AfterSceneLoadEvent += SetupCharName;
+    }
+
+    private void OnDisable() 
+    {
+        EventHandler.AfterSceneLoadEvent -= SetupCharName;
+    }
+
+
+    
+}

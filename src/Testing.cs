@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class Testing : MonoBehaviour
+{
+    public GameObject obj;
+
+    private void OnEnable()
+    {
+        EventHandler.AfterSceneLoadEvent += FindPlayerSceneCont;
+    }
+
+    private void OnDisable()
+    {
+        EventHandler.AfterSceneLoadEvent -= FindPlayerSceneCont;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.M))
+        {
+            Debug.Log("testing");
+            FindPlayerSceneCont();
+        }
+
+        if (obj != null)
+        {
+            gameObject.transform.position = new Vector3(obj.transform.position.x,
+                                                        obj.transform.position.y,
+                                                        obj.transform.position.z);
+        }
+    }
+
+    private void FindPlayerSceneCont()
+    {
+        var bounds = GameObject.FindWithTag("BoundsConfiner");
+    }
+
+    private void RemovePlayerSceneCont()
+    {
+        obj = null;
+    }
+}
