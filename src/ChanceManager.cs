@@ -33,7 +33,7 @@ public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
         if (diceRoll.Length == 0) {
             return;
         }
-        if (diceRoll[0].nameOfIncident == EventCheck.None && diceRoll[0].nameOfDisaster == DisasterCheck.None) {
+        if (diceRoll[0].nameOfIncident == EventCheck.none && diceRoll[0].nameOfDisaster == DisasterCheck.none) {
             return;
         }
         if (diceRoll[0].isSecretBranch == false)
@@ -67,7 +67,7 @@ public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
         if (diceRoll.Length == 0 ) {
             return;
         }
-        if (diceRoll[0].nameOfIncident == EventCheck.None && diceRoll[0].nameOfDisaster == DisasterCheck.None) {
+        if (diceRoll[0].nameOfIncident == EventCheck.none && diceRoll[0].nameOfDisaster == DisasterCheck.none) {
             return;
         }
         //Get Main Panel creation info

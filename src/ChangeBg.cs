@@ -29,7 +29,7 @@ public class ChangeBg : MonoBehaviour
         // below overwrite them, rather than the reverse.
         SetupBgAppearance(thisCharInfo, bgSprites);
         SetupBgEmotes(thisCharInfo);
-        if (branching != EventCheck.NoEvent)
+        if (branching != EventCheck.none)
         {
             switch (branching)
             {
@@ -65,7 +65,7 @@ public class ChangeBg : MonoBehaviour
         }
         // Runs after the branching override, so a disaster wins when both change the same
         // renderer. It applies only while the matching GameManager flag is set.
-        if (disaster != DisasterCheck.NoDisaster)
+        if (disaster != DisasterCheck.none)
         {
             switch (disaster)
             {

@@ -93,7 +93,7 @@ public class ChangeParent : MonoBehaviour
             case Parent.HetParents:
                 if (isParent2)
                 {
-                    if (getParentInfo.charClass == Status.Rich)
+                    if (getParentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_male2);
                     }
@@ -104,7 +104,7 @@ public class ChangeParent : MonoBehaviour
                 }
                 if (!isParent2)
                 {
-                    if (getParentInfo.charClass == Status.Rich)
+                    if (getParentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_female);
                     }
@@ -122,7 +122,7 @@ public class ChangeParent : MonoBehaviour
                 }
                 if (!isParent2)
                 {
-                    if (getParentInfo.charClass == Status.Rich)
+                    if (getParentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_female);
                     }
@@ -140,7 +140,7 @@ public class ChangeParent : MonoBehaviour
                 }
                 if (!isParent2)
                 {
-                    if (getParentInfo.charClass == Status.Rich)
+                    if (getParentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_male);
                     }
@@ -154,7 +154,7 @@ public class ChangeParent : MonoBehaviour
             case Parent.LesParents:
                 if (isParent2)
                 {
-                    if (getParentInfo.charClass == Status.Rich)
+                    if (getParentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_female2);
                     }
@@ -165,7 +165,7 @@ public class ChangeParent : MonoBehaviour
                 }
                 if (!isParent2)
                 {
-                    if (getParentInfo.charClass == Status.Rich)
+                    if (getParentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_female);
                     }
@@ -179,7 +179,7 @@ public class ChangeParent : MonoBehaviour
             case Parent.GayParents:
                 if (isParent2)
                 {
-                    if (getParentInfo.charClass == Status.Rich)
+                    if (getParentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_male2);
                     }
@@ -190,7 +190,7 @@ public class ChangeParent : MonoBehaviour
                 }
                 if (!isParent2)
                 {
-                    if (getParentInfo.charClass == Status.Rich)
+                    if (getParentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_male);
                     }
@@ -227,7 +227,7 @@ public class ChangeParent : MonoBehaviour
     {
         if (!isParent2 || (isParent2 && !getParentInfo.isParentInterracial))
         {
-            if (getParentInfo.charSkin == Status.Light)
+            if (getParentInfo.charSkin == Skintone.Light)
             {
                 skinRend.color = SingletonMonoBehaviour<GameManager>.Instance.lightSkinOptions[getParentInfo.skinColor];
                 hairRend.color = SingletonMonoBehaviour<GameManager>.Instance.lightHairOptions[getParentInfo.hairColor];

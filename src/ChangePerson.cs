@@ -48,7 +48,7 @@ public class ChangePerson : MonoBehaviour
             SetupFamilyAppearance(thisCharInfo, poorChar);
         }
         SetupPersonEmotes(thisCharInfo);
-        // Family has no HospitalCheck case, so that value, like NoEvent, leaves the base
+        // Family has no HospitalCheck case, so that value, like none, leaves the base
         // appearance as set above.
         switch (branching)
         {
@@ -77,7 +77,7 @@ public class ChangePerson : MonoBehaviour
                 if (p != null){ p.ChangeFam(thisCharInfo); }
                 break;
         }
-        if (disaster != DisasterCheck.NoDisaster)
+        if (disaster != DisasterCheck.none)
         {
             switch (disaster)
             {
@@ -126,7 +126,7 @@ public class ChangePerson : MonoBehaviour
                 charFace.sprite = charSprites.face;
                 // skinColor indexes the palette, so it must be below that palette's length. For
                 // example, with four options the valid range is 0 to 3.
-                if (thisCharInfo.charSkin == ClassChar.Light)
+                if (thisCharInfo.charSkin == Skintone.Light)
                 {
                     charFace.color = GameManager.Instance.lightSkinOptions[thisCharInfo.skinColor];
                 }
@@ -136,7 +136,7 @@ public class ChangePerson : MonoBehaviour
                 // that it overrides it.
                 if (type == PersonType.Parent2 && thisCharInfo.isParentInterracial)
                 {
-                    if (thisCharInfo.parentSkinTone == ClassChar.Light)
+                    if (thisCharInfo.parentSkinTone == Skintone.Light)
                     {
                         charFace.color = GameManager.Instance.lightSkinOptions[thisCharInfo.parent2SkinColor];
                     }
@@ -150,10 +150,10 @@ public class ChangePerson : MonoBehaviour
                     case PersonType.RegularFamily:
                         charHair.sprite = charSprites.hair;
                         break;
-                    // Parent1 gets the female hair sprite for Pas, SingleMum and LesParents, and
+                    // Parent1 gets the female hair sprite for HetParents, SingleMum and LesParents, and
                     // hairMale for every other parent type.
                     case PersonType.Parent1:
-                        if(thisCharInfo.parentType == Parent.Pas || thisCharInfo.parentType == Parent.SingleMum || thisCharInfo.parentType == Parent.LesParents)
+                        if(thisCharInfo.parentType == Parent.HetParents || thisCharInfo.parentType == Parent.SingleMum || thisCharInfo.parentType == Parent.LesParents)
                         {
                             charHair.sprite = charSprites.hair;
                         }
@@ -177,14 +177,14 @@ public class ChangePerson : MonoBehaviour
                 
                 // The hair palette is chosen by the character's skin tone and indexed by
                 // hairColor, which must be within that palette's length.
-                if (thisCharInfo.charSkin == ClassChar.Light)
+                if (thisCharInfo.charSkin == Skintone.Light)
                 {
                     charHair.color = GameManager.Instance.lightHairOptions[thisCharInfo.hairColor];
                 }
                 else { charHair.color = GameManager.Instance.darkHairOptions[thisCharInfo.hairColor]; }
                 if (type == PersonType.Parent2 && thisCharInfo.isParentInterracial)
                 {
-                    if (thisCharInfo.parentSkinTone == ClassChar.Light)
+                    if (thisCharInfo.parentSkinTone == Skintone.Light)
                     {
                         charHair.color = GameManager.Instance.lightSkinOptions[thisCharInfo.parent2HairColor];
                     }

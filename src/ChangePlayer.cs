@@ -80,7 +80,7 @@ public class ChangePlayer : MonoBehaviour
                 break;
         }
         // Disaster overrides run last and only while the matching GameManager flag is set.
-        if(disaster != DisasterCheck.NoDisaster)
+        if(disaster != DisasterCheck.none)
         {
             switch (disaster)
             {

@@ -234,7 +234,7 @@ public class FlagManager : SingletonMonoBehaviour<FlagManager> {
         }
 
     PoliceProfile CheckCharInfoForPoliceProfile(CharacterInfo thisCharInfo) {
-        if (thisCharInfo.charClass == Class.Rich) {
+        if (thisCharInfo.charClass == ClassHier.Rich) {
 
             if (thisCharInfo.charGender == Gender.Male && thisCharInfo.charSkin == Skintone.Light) {
                 if (thisCharInfo.policeProfiling < Settings.Instance.policeProfileRichLightMale) {

@@ -28,7 +28,7 @@ public class Fam_JobCheck : MonoBehaviour
             {
                 case "richWhiteCollar":
                     changePerson.SetupFamilyAppearance(thisCharInfo, rich_whitecollar);
-                    if (thisCharInfo.charSkin != Skin.White || thisCharInfo.charGender != gender.male || thisCharInfo.isNonBinary) {
+                    if (thisCharInfo.charSkin != Skintone.Light || thisCharInfo.charGender != Gender.Male || thisCharInfo.isNonBinary) {
                         changePerson.SetupFamilyAppearance(thisCharInfo, rich_whitecollar_poc);
                     }
                     break;

@@ -26,7 +26,7 @@ public class LooksManager : SingletonMonoBehaviour<LooksManager>
     /* setup for skin and hair */
     public void TintFaceHair(CharacterInfo thisCharInfo, SpriteRenderer playerFace, SpriteRenderer playerHair) {
         if(playerFace != null && playerHair != null) {
-            if(thisCharInfo.charSkin == Skin.Light) { 
+            if(thisCharInfo.charSkin == Skintone.Light) { 
                 playerFace.color = SingletonMonoBehaviour<GameManager>.Instance.lightSkinOptions[thisCharInfo.skinColor]; 
                 playerHair.color = SingletonMonoBehaviour<GameManager>.Instance.lightHairOptions[thisCharInfo.hairColor];
 

@@ -29,7 +29,7 @@ public class MC_JobCheck : MonoBehaviour
                 case "richWhiteCollar":
                     changePlayer.SetupPlayerAppearance(thisCharInfo, rich_whitecollar);
                     if (rich_whitecollar_poc != null && 
-                        (thisCharInfo.charSkin != Skin.White || thisCharInfo.charGender != gender.male || thisCharInfo.isNonBinary)) {
+                        (thisCharInfo.charSkin != Skintone.Light || thisCharInfo.charGender != Gender.Male || thisCharInfo.isNonBinary)) {
                         changePlayer.SetupPlayerAppearance(thisCharInfo, rich_whitecollar_poc);
                     }
                     break;

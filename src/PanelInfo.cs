@@ -162,7 +162,7 @@ public class PanelInfo : MonoBehaviour
         //Setup the player
         if (changePlayer != null)
         {
-            if (whichChar == NonParallelCheck.Either) //For Parallel Top/Bottom
+            if (whichChar == NonParallelCheck.none) //For Parallel Top/Bottom
             {
                 if (isTopChar)
                 {
@@ -215,7 +215,7 @@ public class PanelInfo : MonoBehaviour
         {
             for (int i = 0; i < changePerson.Length; i++)
             {
-                if (whichChar == NonParallelCheck.Either)
+                if (whichChar == NonParallelCheck.none)
                 {
                     if (isTopChar)
                     {

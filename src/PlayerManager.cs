@@ -35,8 +35,8 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
             if(foundPanels[i].panelNum == SingletonMonoBehaviour<GameManager>.Instance.panelNum) {
                 if(foundPanels[i].panelSetNum == SingletonMonoBehaviour<GameManager>.Instance.panelSetNum) {
                     //if there is disease or debt, it stops here coz death gonna happen
-                    if(foundPanels[i].nameOfIncident != Incident.None
-                    || foundPanels[i].nameOfDisaster != Disaster.None) {
+                    if(foundPanels[i].nameOfIncident != EventCheck.none
+                    || foundPanels[i].nameOfDisaster != DisasterCheck.none) {
                         return;
                     }
                 }
