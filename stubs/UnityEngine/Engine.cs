@@ -234,8 +234,10 @@ namespace UnityEngine
                 copy.name = source.name + "(Clone)";
                 foreach (var pair in map.ToArray())
                     if (pair.Key is Component from && !(from is Transform))
-                        foreach (FieldInfo f in SerializedFields(from.GetType()).Concat(typeof(Behaviour).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.Name == "m_Enabled")))
-                            f.SetValue(pair.Value, Remap(f.GetValue(from), map));
+                    {
+                        foreach (FieldInfo f in SerializedFields(from.GetType())) f.SetValue(pair.Value, Remap(f.GetValue(from), map));
+                        if (from is Behaviour b) ((Behaviour)pair.Value).m_Enabled = b.m_Enabled;
+                    }
             }
             finally { building--; }
             copy.sceneName = SceneManager.activeSceneName;
