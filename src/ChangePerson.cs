@@ -186,9 +186,9 @@ public class ChangePerson : MonoBehaviour
                 {
                     if (thisCharInfo.parentSkinTone == Skintone.Light)
                     {
-                        charHair.color = GameManager.Instance.lightSkinOptions[thisCharInfo.parent2HairColor];
+                        charHair.color = GameManager.Instance.lightHairOptions[thisCharInfo.parent2HairColor];
                     }
-                    else { charHair.color = GameManager.Instance.darkSkinOptions[thisCharInfo.parent2HairColor]; }
+                    else { charHair.color = GameManager.Instance.darkHairOptions[thisCharInfo.parent2HairColor]; }
                 }
             }
             // Unlike face, a missing body sprite clears the body instead of keeping the old one.

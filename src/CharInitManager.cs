@@ -184,19 +184,19 @@ public class CharInitManager : SingletonMonoBehaviour<CharInitManager>
     {
         Parent newParentType = Parent.HetParents;
         GameManager.Instance.randomChance = UnityEngine.Random.Range(0, 100);
-        if (GameManager.Instance.randomChance >= Settings.Instance.hetParents && GameManager.Instance.randomChance < Settings.Instance.lesParents)
+        if (GameManager.Instance.randomChance >= Settings.Instance.hetParents && GameManager.Instance.randomChance < Settings.Instance.singleMum)
         {
             newParentType = Parent.SingleMum;
         }
-        if (GameManager.Instance.randomChance >= Settings.Instance.lesParents && GameManager.Instance.randomChance < Settings.Instance.gayParents)
+        if (GameManager.Instance.randomChance >= Settings.Instance.singleMum && GameManager.Instance.randomChance < Settings.Instance.lesParents)
         {
             newParentType = Parent.LesParents;
         }
-        if (GameManager.Instance.randomChance >= Settings.Instance.gayParents && GameManager.Instance.randomChance < Settings.Instance.singleDad)
+        if (GameManager.Instance.randomChance >= Settings.Instance.lesParents && GameManager.Instance.randomChance < Settings.Instance.gayParents)
         {
             newParentType = Parent.GayParents;
         }
-        if (GameManager.Instance.randomChance >= Settings.Instance.singleDad && GameManager.Instance.randomChance < 0)
+        if (GameManager.Instance.randomChance >= Settings.Instance.gayParents && GameManager.Instance.randomChance < Settings.Instance.singleDad)
         {
             newParentType = Parent.SingleDad;
         }

@@ -163,7 +163,7 @@ public class Dice_Job2Check : MonoBehaviour
 
             if (info.charGender == Gender.Female && info.charSkin == Skintone.Dark)
             {
-                return info.job2Success < Settings.Instance.jc2_poor_wc_dark_male;
+                return info.job2Success < Settings.Instance.jc2_poor_wc_dark_female;
             }
 
         }

@@ -47,10 +47,10 @@ public class Fam_EnvCheck : MonoBehaviour
 				HandleCrime(sprite_rich_crime, thisCharInfo, theChangeFam);
 				break;
 			case "richPublicUt":
-				theChangeFam.SetupFamilyAppearance(thisCharInfo, sprite_rich_pubUt);
+				HandlePublicUt(sprite_rich_pubUt, thisCharInfo, theChangeFam);
 				break;
 			case "richBanks":
-				theChangeFam.SetupFamilyAppearance(thisCharInfo, sprite_rich_banks);
+				HandleBanks(sprite_rich_banks, thisCharInfo, theChangeFam);
 				break;
 			case "richSchools":
 				theChangeFam.SetupFamilyAppearance(thisCharInfo, sprite_rich_schools);
@@ -62,10 +62,10 @@ public class Fam_EnvCheck : MonoBehaviour
 				HandleCrime(sprite_poor_crime, thisCharInfo, theChangeFam);
 				break;
 			case "poorPublicUt":
-				theChangeFam.SetupFamilyAppearance(thisCharInfo, sprite_poor_pubUt);
+				HandlePublicUt(sprite_poor_pubUt, thisCharInfo, theChangeFam);
 				break;
 			case "poorBanks":
-				theChangeFam.SetupFamilyAppearance(thisCharInfo, sprite_poor_banks);
+				HandleBanks(sprite_poor_banks, thisCharInfo, theChangeFam);
 				break;
 			case "poorSchools":
 				theChangeFam.SetupFamilyAppearance(thisCharInfo, sprite_poor_schools);

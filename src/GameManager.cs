@@ -113,6 +113,8 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
         if(Input.GetKeyDown(KeyCode.Escape)) {
             QuitGame();
         }
+
+        MoveToNextPanelInPanelSet();
     }
 
     //This is used when we want to restart the game totally
