@@ -62,7 +62,9 @@ public static class World
 
     private static void Managers(string[] switches)
     {
-        Obj("Main Camera", y: 0).Add<Camera>().tag = "MainCamera";
+        GameObject camera = Obj("Main Camera");
+        camera.Add<Camera>().tag = "MainCamera";
+        camera.Add<Testing>();
 
         GameObject sceneControl = Obj("SceneControllerManager");
         sceneControl.Add<SceneControllerManager>().faderCanvasGroup = sceneControl.Add<CanvasGroup>();
@@ -148,8 +150,9 @@ public static class World
         ui.Add<DisplayExitButton>().Set("exitButton", exit).Set("soundButton", soundButtons);
         GameObject credits = Ui("Credits", ui);
         LinkManager links = LinkManager.FindObjectOfType<LinkManager>();
+        // Links open on pointer down, through PressHandler, as a browser build needs.
         foreach (var link in typeof(LinkManager).GetMethods().Where(m => m.DeclaringType == typeof(LinkManager)))
-            Button(link.Name, credits, () => link.Invoke(links, null));
+            Ui(link.Name, credits).Add<PressHandler>().OnPress.AddListener(() => link.Invoke(links, null));
 
         // Dialogue: two runners, each with its storage, one dialogue view, and the balloons.
         GameObject view = Obj("DialogueView", active: false);
@@ -268,6 +271,13 @@ public static class World
     {
         var sets = Comics[scene];
         GameObject[] built = sets.Select((set, s) => PanelSetObject(set.name, set.panels, s)).ToArray();
+        foreach (bool top in new[] { true, false })
+        {
+            GameObject tag = Obj(top ? "TopNameTag" : "BottomNameTag", null, -10, top ? 3.5f : -1.2f);
+            Text("NameText", tag);
+            Ui("NameImage", tag).Add<Image>();
+            tag.Add<PlayerNameDisplay>().Set("topRow", top).Art();
+        }
         GameObject mainPlayer = Obj("MainPlayer");
         mainPlayer.Add<Collider2D>();
         PlayerSceneCont cont = mainPlayer.Add<PlayerSceneCont>();
@@ -278,10 +288,6 @@ public static class World
     private static GameObject PanelSetObject(string name, PanelSpec[] specs, int index)
     {
         GameObject set = Obj(name, null, index * 40, GameManager.topPanelSetY);
-        GameObject tag = Obj("NameTag", set, -8, 1.5f);
-        Text("NameText", tag);
-        Ui("NameImage", tag).Add<Image>();
-        tag.Add<PlayerNameDisplay>().Set("topRow", true).Art();
         for (int i = 0; i < specs.Length; i++) Panel(set, i, specs[i]);
         return set;
     }
@@ -332,10 +338,10 @@ public static class World
             person.disaster = spec.showsDisaster;
             Type famScript = branch != null ? Script("Fam_", branch) : null;
             if (famScript != null) family.AddComponent(famScript).Art(variants);
-            if (spec.emotes) Emote(family).Add<CharEmote>().Art();
+            if (spec.emotes) Emote<CharEmote>(family);
         }
 
-        if (spec.emotes) Emote(bg).Add<BgEmote>().Art();
+        if (spec.emotes) Emote<BgEmote>(bg);
         if (spec.weather)
         {
             GameObject snow = Obj("Snow", panel, 0, 2);
@@ -347,8 +353,8 @@ public static class World
         {
             info.longSprite = new Sprite("PanelInfo.longSprite");
             GameObject big = Obj("BigBg", panel, 0, 12.4f);
-            big.Add<SpriteRenderer>();
             Sprite(Obj("PanelMask", big), "BgGreyOut");
+            Sprite(big, "LongSprite");
         }
         if (spec.parents)
             foreach (bool second in new[] { false, true })
@@ -360,12 +366,13 @@ public static class World
         if (spec.otherChar) Character("OtherChar", panel, 2.5f).Add<ChangeOtherChar>().Art();
     }
 
-    private static GameObject Emote(GameObject parent)
+    /// <summary>An emote that bobs up and down; its script wakes before the motion, which then starts on.</summary>
+    private static void Emote<T>(GameObject parent) where T : MonoBehaviour
     {
         GameObject emote = Obj("Emote", parent, 0.5f, 1);
         emote.Add<SpriteRenderer>();
+        emote.Add<T>().Art();
         emote.Add<ObjSimpleMovement>().Set("isMovingUpDown", true).Set("yMoveSpeed", 0.5f).Set("yMoveDistance", 0.05f);
-        return emote;
     }
 
     // ---- Final: both lives meet their disaster on a glass floor ----
