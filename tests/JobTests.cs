@@ -34,7 +34,9 @@ public class JobTests : TestWorld
     public void NameEntryTakesTheNameFadesAndStartsTheMusic()
     {
         Boot();
-        Run("type NameInput Alex", "click NameOK", "click NameOK", "<<wait 3>>");
+        Run("type NameInput Alex", "<<changeScene GameManager charCreate>>", "click NameOK");
+        Assert.Equal("", CharInitManager.Instance.playerName);
+        Run("<<wait 3>>", "click NameOK", "<<wait 3>>");
         Assert.Equal("Alex", CharInitManager.Instance.playerName);
         Assert.False(Shown("EnterNameScreen"));
         Assert.Equal(1, Count("sound: gameStart"));
@@ -377,7 +379,9 @@ public class JobTests : TestWorld
         Assert.True(Game.isDialogueOn);
         Run("<<stop>>");
         Assert.False(Game.isDialogueOn);
-        Assert.Equal(Named("TopPanel/MCBody").GetComponent<SpriteRenderer>().color, Named("TopShirt").GetComponent<SpriteRenderer>().color);
+        Named("TopPanel/MCBody").GetComponent<SpriteRenderer>().color = new Color(0.1f, 0.2f, 0.3f);
+        Run("<<wait 0.1>>");
+        Assert.Equal(new Color(0.1f, 0.2f, 0.3f), Named("TopShirt").GetComponent<SpriteRenderer>().color);
         Run("<<floorBreak FinalSceneSetup top>>");
         Assert.Contains("sound: glassCrack", Engine.Reports);
         Run("key M");

@@ -21,10 +21,13 @@ public abstract class TestWorld : IDisposable
         UnityEngine.Random.InitState(7);
     }
 
+    /// <summary>An exception that the engine caught in any script fails the test.</summary>
     public void Dispose()
     {
+        string[] errors = Engine.Errors.ToArray();
         Engine.Reset();
         Directory.Delete(dataPath, true);
+        Assert.Empty(errors);
     }
 
     protected static GameManager Game => GameManager.Instance;

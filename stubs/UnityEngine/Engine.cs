@@ -332,11 +332,6 @@ namespace UnityEngine
             return handle;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (Routine r in routines.Where(r => r.owner == (Object)owner).ToArray()) End(r);
-        }
-
         private static void End(Routine r)
         {
             r.handle.isDone = true;

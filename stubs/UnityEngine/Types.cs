@@ -16,7 +16,6 @@ namespace UnityEngine
         public static Vector2 operator *(Vector2 v, float d) => new Vector2(v.x * d, v.y * d);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
     }
 
     public struct Vector3
@@ -45,7 +44,6 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color white => new Color(1, 1, 1, 1);
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
     }
 
     public struct Color32
@@ -70,14 +68,12 @@ namespace UnityEngine
         public static void InitState(int seed) => generator = new System.Random(seed);
         /// <summary>The maximum is excluded, as in the engine; an empty range gives min.</summary>
         public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
-        public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
     }
 
     /// <summary>A simulated clock: every frame is 0.02 s.</summary>
     public static class Time
     {
         internal static double now;
-        public static float time => (float)now;
         public static float deltaTime => 0.02f;
         public static float fixedDeltaTime => 0.02f;
         internal static void Advance() => now += deltaTime;
@@ -93,7 +89,6 @@ namespace UnityEngine
         private static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 
         public static float GetAxis(string axisName)
@@ -117,7 +112,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Engine.Report("log: " + message);
-        public static void LogError(object message) => Engine.Report("error: " + message);
     }
 
     public static class Application
@@ -176,13 +170,10 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         private Action work;
-        public bool isDone { get; private set; }
         internal AsyncOperation(Action work) { this.work = work; }
 
         internal bool Complete()
         {
-            if (isDone) return true;
-            isDone = true;
             Action w = work;
             work = null;
             w?.Invoke();
