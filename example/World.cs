@@ -103,7 +103,6 @@ public static class World
         uiManager.charNameTxtArea = Ui("NameInput", uiManager.enterNameScreen).Add<TMP_InputField>();
         uiManager.enterNameOKButton = Button("NameOK", uiManager.enterNameScreen, uiManager.ScreenFadeForOpeningScreen);
         uiManager.playerDoodle = Ui("PlayerDoodle", uiManager.enterNameScreen);
-        uiManager.playerDoodle.Add<Image>();
         uiManager.openingTitle = Ui("OpeningTitle", uiManager.enterNameScreen);
         GameObject chooser = Ui("QuickChooser", ui);
         charInitManager.testCharChoose = chooser;
@@ -137,7 +136,6 @@ public static class World
             }
             if (top) uiManager.topDiceBar = bar; else uiManager.botDiceBar = bar;
         }
-        uiManager.diceRollLabel = Text("DiceRollLabel", dice);
         uiManager.diceRollOutcome = Text("DiceRollOutcome", dice);
         uiManager.diceRollSlider = Ui("DiceRollSlider", dice).Add<Slider>();
         uiManager.diceRollSlider.maxValue = 100;
@@ -387,9 +385,8 @@ public static class World
             string side = top ? "top" : "bottom";
             GameObject panel = Obj(top ? "TopPanel" : "BottomPanel", root, 0, top ? GameManager.topPanelSetY : GameManager.bottomPanelSetY);
             final.Set("gamePanel" + (top ? "Top" : "Bottom"), panel).Set(side + "Bg", Sprite(panel, "Bg"));
-            foreach (string who in new[] { "Family", "MC" })
-                foreach (string part in new[] { "Face", "Body", "Hair" })
-                    final.Set(side + who + part, Sprite(panel, who + part, who == "MC" ? 0 : 1.5f));
+            foreach (string part in new[] { "MCFace", "MCBody", "MCHair", "FamilyFace", "FamilyHair" })
+                final.Set(side + part, Sprite(panel, part, part.StartsWith("MC") ? 0 : 1.5f));
             topBody = topBody ?? panel.transform.Find("MCBody");
             GameObject floor = Obj(top ? "TopFloor" : "BottomFloor", panel, 0, -1.5f, active: false);
             final.Set(top ? "topAnim" : "botAnim", floor.Add<Animator>());
