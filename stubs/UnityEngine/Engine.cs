@@ -79,18 +79,16 @@ namespace UnityEngine
 
         internal static Component AddComponent(GameObject g, Type type, bool defaults)
         {
-            Component c;
             if (type == typeof(RectTransform) && !(g.transform is RectTransform))
             {
                 Transform old = g.transform;
-                var rect = new RectTransform { gameObject = g, localPosition = old.localPosition };
+                var rect = new RectTransform { gameObject = g, localPosition = old.localPosition, parentTransform = old.parentTransform };
                 g.components[0] = rect;
-                if (old.parent != null) { int i = old.parent.children.IndexOf(old); old.parent.children[i] = rect; }
-                rect.parentTransform = old.parentTransform;
+                if (old.parentTransform != null) old.parentTransform.children[old.parentTransform.children.IndexOf(old)] = rect;
                 foreach (Transform child in old.children) { rect.children.Add(child); child.parentTransform = rect; }
                 return rect;
             }
-            c = (Component)Activator.CreateInstance(type, true);
+            var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = g;
             g.components.Add(c);
             if (defaults) FillSerializedDefaults(c);
@@ -116,7 +114,6 @@ namespace UnityEngine
                 Type ft = f.FieldType;
                 if (ft == typeof(string)) f.SetValue(target, "");
                 else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
-                else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
                 else if (ft.IsClass && !typeof(Object).IsAssignableFrom(ft) && ft.IsDefined(typeof(SerializableAttribute)) && ft.GetConstructor(Type.EmptyTypes) != null)
                 {
                     object made = Activator.CreateInstance(ft);
