@@ -223,7 +223,7 @@ public static class World
             if (i >= 2) Sprite(panels[i], "PanelBg").sprite = new Sprite("CharCreate.panel" + i);
         }
         Choice(panels[0], "Door");
-        SpriteRenderer genderArt = panels[2].transform.Find("PanelBg"), skinArt = panels[3].transform.Find("PanelBg");
+        SpriteRenderer genderArt = panels[2].transform.RendererNamed("PanelBg"), skinArt = panels[3].transform.RendererNamed("PanelBg");
         foreach (string choice in new[] { "Elevator", "Stairs" })
             Choice(panels[1], choice).Art().Set("panel2Gender", genderArt).Set("panel3Skintone", skinArt);
         foreach (string choice in new[] { "Female", "Male", "NonBinary" }) Choice(panels[2], choice);
@@ -252,7 +252,7 @@ public static class World
 
     private static void Shirt(GameObject panel, string part, string paint, Color colour)
     {
-        GameObject shirt = Obj(part, panel.transform.Find("Player").gameObject);
+        GameObject shirt = Obj(part, panel.transform.RendererNamed("Player").gameObject);
         shirt.Add<SpriteRenderer>();
         shirt.Add<Collider2D>();
         GameObject brush = Obj(paint, panel, -1);
@@ -260,7 +260,7 @@ public static class World
         brush.Add<CharInitChangeColour>().Set("newColor", colour);
     }
 
-    private static SpriteRenderer Find(this Transform t, string name) =>
+    private static SpriteRenderer RendererNamed(this Transform t, string name) =>
         t.GetComponentsInChildren<SpriteRenderer>(true).First(s => s.name == name);
 
     // ---- the comic scenes: panel sets in a row, copied for the other life below ----
@@ -387,7 +387,7 @@ public static class World
             final.Set("gamePanel" + (top ? "Top" : "Bottom"), panel).Set(side + "Bg", Sprite(panel, "Bg"));
             foreach (string part in new[] { "MCFace", "MCBody", "MCHair", "FamilyFace", "FamilyHair" })
                 final.Set(side + part, Sprite(panel, part, part.StartsWith("MC") ? 0 : 1.5f));
-            topBody = topBody ?? panel.transform.Find("MCBody");
+            topBody = topBody ?? panel.transform.RendererNamed("MCBody");
             GameObject floor = Obj(top ? "TopFloor" : "BottomFloor", panel, 0, -1.5f, active: false);
             final.Set(top ? "topAnim" : "botAnim", floor.Add<Animator>());
             if (top) Obj("GlassCrack", floor).Add<PlayGlassCracking>();
