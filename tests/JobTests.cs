@@ -186,7 +186,7 @@ public class JobTests : TestWorld
     }
 
     [Fact]
-    public void CharacterFlagChangesTheMainCharacterAndShowsItsNotice()
+    public void CharacterFlagChangesTheNamedCharacterAndShowsItsNotice()
     {
         StartLife("skipSetupScene");
         Run("<<charFlagTrigger FlagManager inDebt notMC>>");

@@ -117,8 +117,7 @@ namespace UnityEngine.SceneManagement
             loaded.Remove(sceneName);
             if (activeSceneName == sceneName) activeSceneName = null;
             Engine.Report("scene unloaded: " + sceneName);
-            var done = new AsyncOperation(null);
-            return done;
+            return new AsyncOperation(null);
         }
 
         internal static void Clear()
