@@ -130,8 +130,7 @@ public static class World
             {
                 Slider slider = Ui(side + colour + "Bar", bar.gameObject).Add<Slider>();
                 slider.maxValue = 100;
-                GameObject legend = Ui(side + colour + "Legend", bar.gameObject);
-                Text(side + colour + "LegendText", legend);
+                GameObject legend = Text(side + colour + "Legend", bar.gameObject).gameObject;
                 bar.Set(colour, slider).Set(colour + "Text", legend);
             }
             if (top) uiManager.topDiceBar = bar; else uiManager.botDiceBar = bar;

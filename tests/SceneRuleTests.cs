@@ -1,9 +1,10 @@
 using System.Linq;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Scene changes, the panels' branch pictures and families, and the final scene per disaster and class.</summary>
+/// <summary>Scene changes, the panels' branch pictures and families, the odds menu's legends, and the final scene per disaster and class.</summary>
 public class SceneRuleTests : TestWorld
 {
     [Theory]
@@ -89,5 +90,17 @@ public class SceneRuleTests : TestWorld
         Assert.Equal(secondShown ? 1f : 0f, hair.color.a);
         if (secondShown)
             Assert.Equal(interracial ? Game.darkHairOptions[2] : Game.lightHairOptions[Game.topInfo.hairColor], hair.color);
+    }
+
+    [Fact]
+    public void EachRollShowsItsOwnLegendsAfterARollThatHidSome()
+    {
+        StartLife("skipBabyScene");
+        Run("<<rollDice ChanceManager>>", "click RollDice", "<<wait 3>>", "click EndRoll");
+        for (int i = 0; i < 5; i++) Run("<<nextPanel GameManager>>");
+        Run("<<rollDice ChanceManager>>");
+        foreach (string side in new[] { "Top", "Bottom" })
+            Assert.Equal(new[] { "A Massive Flood", "Devastating Earthquake", "Traffic Accident", "Global Pandemic" },
+                new[] { "red", "yellow", "green", "blue" }.Select(c => Named(side + c + "Legend").GetComponent<TextMeshProUGUI>().text));
     }
 }

@@ -72,13 +72,13 @@ namespace UnityEngine
         public T[] GetComponents<T>() => components.OfType<T>().Where(c => Alive(c as Object)).ToArray();
         public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
-        /// <summary>Self first, then depth first; inactive objects are skipped unless asked for.</summary>
+        /// <summary>Self first, then depth first; the object itself is always searched, inactive children only when asked for.</summary>
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var found = new List<T>();
             void Walk(GameObject g)
             {
-                if (includeInactive || g.activeInHierarchy) found.AddRange(g.GetComponents<T>());
+                if (includeInactive || g == this || g.activeInHierarchy) found.AddRange(g.GetComponents<T>());
                 foreach (Transform child in g.transform.children.ToArray()) Walk(child.gameObject);
             }
             Walk(this);
