@@ -417,7 +417,7 @@ namespace UnityEngine
 
         // ---- what would be seen ----
 
-        /// <summary>The active objects under root (or all), with sprites, colours, texts, values and positions.</summary>
+        /// <summary>The active objects under root (or all), with sprites, colours, texts, values, positions and UI sizes.</summary>
         public static string Dump(GameObject root = null)
         {
             var text = new StringBuilder();
@@ -429,6 +429,7 @@ namespace UnityEngine
                 {
                     switch (c)
                     {
+                        case RectTransform r: parts.Add("size=" + Fmt(r.sizeDelta)); break;
                         case SpriteRenderer s when s.enabled: parts.Add("sprite=" + (s.sprite?.name ?? "none") + " " + Fmt(s.color)); break;
                         case Image i: parts.Add("image=" + (i.sprite?.name ?? "none") + " " + Fmt(i.color)); break;
                         case TMPro.TextMeshProUGUI t: parts.Add("text=\"" + t.text + "\""); break;
