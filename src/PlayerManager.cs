@@ -9,7 +9,7 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
 
     public void CheckPlayerDeath() 
     {
-        CheckIfDeathMoment();
+        if(!CheckIfDeathMoment()) { return; }
 
         if(!SingletonMonoBehaviour<GameManager>.Instance.topInfo.isDead) {
             if(!IsPlayerDead(SingletonMonoBehaviour<GameManager>.Instance.topInfo)) {
@@ -21,12 +21,12 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
     }
 
     /*check if the panel that is currently active is not just passing through, then it if it reach it -- even if just disease, it still means rolling the dice. no dice rolling if already dying anyway*/
-    private void CheckIfDeathMoment() {
+    private bool CheckIfDeathMoment() {
         PlayerSceneCont playerCont = Object.FindObjectOfType<PlayerSceneCont>();
-        if(playerCont == null) {return;}
+        if(playerCont == null) {return false;}
 
         /* only from panels with the ENDING disease that results in point towards the terminal.. because this will execute immidiately within scripts. */
-        if(!playerCont.isParallelComic) { return;}
+        if(!playerCont.isParallelComic) { return false;}
 
         //check if current panel is with dangerous stuff or not
         PanelInfo[] foundPanels = Object.FindObjectsOfType<PanelInfo>();
@@ -37,7 +37,7 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
                     //if there is disease or debt, it stops here coz death gonna happen
                     if(foundPanels[i].nameOfIncident != EventCheck.none
                     || foundPanels[i].nameOfDisaster != DisasterCheck.none) {
-                        return;
+                        return false;
                     }
                 }
             }
@@ -45,7 +45,7 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
 
         /* at hospital get away with burglary because assume got at home, this is hospital, and cannot be burglaried..
         but if at a dangerous job or something, then will still die */
-        if(SingletonMonoBehaviour<GameManager>.Instance.currentScene == SceneName.Hospital1) { return; }
+        if(SingletonMonoBehaviour<GameManager>.Instance.currentScene == SceneName.Hospital1) { return false; }
 
         /* starting panels:
         any disease turning into fatal dmg in babyscene: 
@@ -53,7 +53,7 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
         */
         if(SingletonMonoBehaviour<GameManager>.Instance.currentScene == SceneName.Baby1) {
             if(SingletonMonoBehaviour<GameManager>.Instance.panelSetNum == 0) {
-                if(SingletonMonoBehaviour<GameManager>.Instance.panelNum < 5) {return;}
+                if(SingletonMonoBehaviour<GameManager>.Instance.panelNum < 5) {return false;}
             }
         }
 
@@ -61,13 +61,14 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
         1st panel set is checking unemployment -- 
         2nd panel set, have to go forward, just cuz it's the start of game, no backing out */
         if(SingletonMonoBehaviour<GameManager>.Instance.currentScene == SceneName.Work1) {
-            if(SingletonMonoBehaviour<GameManager>.Instance.panelSetNum == 0) { return;}
+            if(SingletonMonoBehaviour<GameManager>.Instance.panelSetNum == 0) { return false;}
             else if(SingletonMonoBehaviour<GameManager>.Instance.panelSetNum == 1) {//end of panelset
                 if(SingletonMonoBehaviour<GameManager>.Instance.panelNum < 2) {//ending panels
-                    return;
+                    return false;
                 }
             }
         }
+        return true;
     }
 
     /*multipy death risk by 2, 5, 8 for debt depending on how much */
@@ -86,7 +87,8 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
         if(info.health+info.debt >= 5) { info.deathChance = 100; }
 
         bool isDead = false;
-        if(Random.Range(0, 100) < info.deathChance || info.deathChance >= 100) { isDead = true; }
+        if(Random.Range(0f, 100f) < info.deathChance || info.deathChance >= 100) { isDead = true; }
+        if(isDead) { info.isDead = true; FixDeadCharInfo(info); }
         return isDead;
     }
 

@@ -360,7 +360,19 @@ public class JobTests : TestWorld
     [Fact]
     public void DeathChanceFollowsHealthAndDebt()
     {
-        StartLife();
+        StartLife("skipSetupScene");
+        Game.topInfo.health = Game.bottomInfo.health = 3;
+        Game.topInfo.debt = Game.bottomInfo.debt = 2;
+        PlayerManager.Instance.CheckPlayerDeath();
+        Assert.False(Game.topInfo.isDead || Game.bottomInfo.isDead);
+        Run("<<changeScene GameManager startLife>>", "<<wait 3>>");
+        Game.topInfo.health = Game.bottomInfo.health = 0;
+        Game.topInfo.debt = Game.bottomInfo.debt = 0;
+        int seed = 0;
+        do UnityEngine.Random.InitState(++seed); while (UnityEngine.Random.Range(0, 100) != 0);
+        UnityEngine.Random.InitState(seed);
+        PlayerManager.Instance.CheckPlayerDeath();
+        Assert.False(Game.topInfo.isDead || Game.bottomInfo.isDead);
         Game.topInfo.health = 2;
         Game.topInfo.debt = 2;
         Game.bottomInfo.health = 3;
@@ -369,6 +381,8 @@ public class JobTests : TestWorld
         PlayerManager.Instance.CheckPlayerDeath();
         Assert.Equal(5f, Game.topInfo.deathChance);
         Assert.Equal(100f, Game.bottomInfo.deathChance);
+        Assert.True(Game.bottomInfo.isDead);
+        Assert.Equal(Game.bottomInfo.isMainChar ? SceneName.CharCreate : SceneName.IntroScene, Game.currentScene);
     }
 
     [Fact]

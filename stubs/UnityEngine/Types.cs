@@ -68,6 +68,8 @@ namespace UnityEngine
         public static void InitState(int seed) => generator = new System.Random(seed);
         /// <summary>The maximum is excluded, as in the engine; an empty range gives min.</summary>
         public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
+        /// <summary>Both ends are included, as in the engine.</summary>
+        public static float Range(float min, float max) => min + (max - min) * (float)(generator.Next() / (double)(int.MaxValue - 1));
     }
 
     /// <summary>A simulated clock: every frame is 0.02 s.</summary>
