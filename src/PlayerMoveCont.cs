@@ -56,6 +56,10 @@ public class PlayerMoveCont : MonoBehaviour
         {           
             Movement();
         }
+        else if (GameManager.Instance.isDialogueOn)
+        {
+            rb.velocity = Vector2.zero;
+        }
     }
 
     private void Movement()

@@ -327,6 +327,11 @@ public class JobTests : TestWorld
         Assert.Equal(-14f, Named("0/Player").transform.position.x, 2);
         Run("<<stop>>", "key D 0.4");
         Assert.Equal(-12f, Named("0/Player").transform.position.x, 2);
+        Engine.KeyDown(KeyCode.D);
+        Engine.RunFor(0.2f);
+        Named("DialogueRunnerTop").GetComponent<Yarn.Unity.DialogueRunner>().StartDialogue("Talk");
+        Engine.RunFor(0.4f);
+        Assert.Equal(-11f, Named("0/Player").transform.position.x, 2);
     }
 
     [Fact]
