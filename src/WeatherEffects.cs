@@ -21,8 +21,8 @@ public class WeatherEffects : MonoBehaviour
     private void Awake()
     {
         osm = this.GetComponent<ObjSimpleMovement>();
-        // This overwrites whatever renderer was assigned in the Inspector.
-        sprRend = this.GetComponent<SpriteRenderer>();
+        // The renderer on this object is used only when none was assigned in the Inspector.
+        if (sprRend == null) sprRend = this.GetComponent<SpriteRenderer>();
 
         SetWeather();
         TurnOffWeather();

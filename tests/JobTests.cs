@@ -360,6 +360,15 @@ public class JobTests : TestWorld
         Run("<<wait 0.5>>");
         Assert.NotEqual(start, snow.transform.position);
         Assert.Equal("WeatherEffects.snowFx", SpriteOf("0Hospital/1/Snow"));
+        SpriteRenderer flakes = null;
+        Engine.Build(() =>
+        {
+            GameObject weather = Build.Obj("Weather");
+            weather.Add<ObjSimpleMovement>();
+            flakes = Build.Sprite(weather, "Flakes");
+            weather.Add<WeatherEffects>().Set("sprRend", flakes).Art();
+        });
+        Assert.Equal("WeatherEffects.snowFx", flakes.sprite?.name);
     }
 
     [Fact]
