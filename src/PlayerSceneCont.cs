@@ -131,8 +131,7 @@ public class PlayerSceneCont : MonoBehaviour
     }
 
     /// <summary>
-    /// Scans the same range, but the loop stops at the first panel in range that has a ChangeBg.
-    /// That panel and every panel reached after it are left as they are.
+    /// Scans the same range, but skips every panel in range that has a ChangeBg.
     /// </summary>
     public void SetupPanelDeath(int startingPanelSet, int startingPanel)
     {
@@ -143,7 +142,7 @@ public class PlayerSceneCont : MonoBehaviour
             {
                 if(bgPanelArr[i].changeBg != null)
                 {
-                    break;
+                    continue;
                 }
 
                 bgPanelArr[i].SetupPanel();
