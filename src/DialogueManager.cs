@@ -56,7 +56,7 @@ public class DialogueManager : SingletonMonoBehaviour<DialogueManager>
         {
             syncYdir = -1;
         }
-        Vector3 rndrPos = Camera.main.WorldToScreenPoint(new Vector3(syncXdir * float.Parse(xPos) / 100, syncYdir * float.Parse(yPos, NumberStyles.None) / 100, 0));
+        Vector3 rndrPos = Camera.main.WorldToScreenPoint(new Vector3(syncXdir * float.Parse(xPos) / 100, syncYdir * float.Parse(yPos, NumberStyles.Float) / 100, 0));
         if (name == "top")
         {
             ChangeBalloon(topDia, topDiaBalloon, rndrPos, float.Parse(width));
