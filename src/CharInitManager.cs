@@ -136,11 +136,11 @@ public class CharInitManager : SingletonMonoBehaviour<CharInitManager>
         {
             if ((int)parallelCharGender == 0)
             {
-                newName = Settings.Instance.maleNames[UnityEngine.Random.Range(0, (Settings.Instance.maleNames.Length - 1))];
+                newName = Settings.Instance.maleNames[UnityEngine.Random.Range(0, (Settings.Instance.maleNames.Length))];
             }
             else
             {
-                newName = Settings.Instance.femaleNames[UnityEngine.Random.Range(0, (Settings.Instance.femaleNames.Length - 1))];
+                newName = Settings.Instance.femaleNames[UnityEngine.Random.Range(0, (Settings.Instance.femaleNames.Length))];
             }
 
         } while (newName == playerName);
@@ -214,14 +214,14 @@ public class CharInitManager : SingletonMonoBehaviour<CharInitManager>
             if (GameManager.Instance.topInfo.charSkin == Skintone.Light)
             {
                 GameManager.Instance.topInfo.parentSkinTone = Skintone.Dark;
-                GameManager.Instance.topInfo.parent2SkinColor = UnityEngine.Random.Range(0, GameManager.Instance.darkSkinOptions.Length - 1);
-                GameManager.Instance.topInfo.parent2HairColor = UnityEngine.Random.Range(0, GameManager.Instance.darkHairOptions.Length - 1);
+                GameManager.Instance.topInfo.parent2SkinColor = UnityEngine.Random.Range(0, GameManager.Instance.darkSkinOptions.Length);
+                GameManager.Instance.topInfo.parent2HairColor = UnityEngine.Random.Range(0, GameManager.Instance.darkHairOptions.Length);
             }
             else
             {
                 GameManager.Instance.topInfo.parentSkinTone = Skintone.Light;
-                GameManager.Instance.topInfo.parent2SkinColor = UnityEngine.Random.Range(0, GameManager.Instance.lightSkinOptions.Length - 1);
-                GameManager.Instance.topInfo.parent2HairColor = UnityEngine.Random.Range(0, GameManager.Instance.lightHairOptions.Length - 1);
+                GameManager.Instance.topInfo.parent2SkinColor = UnityEngine.Random.Range(0, GameManager.Instance.lightSkinOptions.Length);
+                GameManager.Instance.topInfo.parent2HairColor = UnityEngine.Random.Range(0, GameManager.Instance.lightHairOptions.Length);
             }
         }
         else
@@ -236,14 +236,14 @@ public class CharInitManager : SingletonMonoBehaviour<CharInitManager>
             if (GameManager.Instance.bottomInfo.charSkin == Skintone.Light)
             {
                 GameManager.Instance.bottomInfo.parentSkinTone = Skintone.Dark;
-                GameManager.Instance.bottomInfo.parent2SkinColor = UnityEngine.Random.Range(0, GameManager.Instance.darkSkinOptions.Length - 1);
-                GameManager.Instance.bottomInfo.parent2HairColor = UnityEngine.Random.Range(0, GameManager.Instance.darkHairOptions.Length - 1);
+                GameManager.Instance.bottomInfo.parent2SkinColor = UnityEngine.Random.Range(0, GameManager.Instance.darkSkinOptions.Length);
+                GameManager.Instance.bottomInfo.parent2HairColor = UnityEngine.Random.Range(0, GameManager.Instance.darkHairOptions.Length);
             }
             else
             {
                 GameManager.Instance.bottomInfo.parentSkinTone = Skintone.Light;
-                GameManager.Instance.bottomInfo.parent2SkinColor = UnityEngine.Random.Range(0, GameManager.Instance.lightSkinOptions.Length - 1);
-                GameManager.Instance.bottomInfo.parent2HairColor = UnityEngine.Random.Range(0, GameManager.Instance.lightHairOptions.Length - 1);
+                GameManager.Instance.bottomInfo.parent2SkinColor = UnityEngine.Random.Range(0, GameManager.Instance.lightSkinOptions.Length);
+                GameManager.Instance.bottomInfo.parent2HairColor = UnityEngine.Random.Range(0, GameManager.Instance.lightHairOptions.Length);
             }
         }
         else
@@ -368,22 +368,22 @@ public class CharInitManager : SingletonMonoBehaviour<CharInitManager>
         {
             if (hairOrSkin == SkinToneHair.Skin)
             {
-                val = UnityEngine.Random.Range(0, GameManager.Instance.lightSkinOptions.Length - 1);
+                val = UnityEngine.Random.Range(0, GameManager.Instance.lightSkinOptions.Length);
             }
             else
             {
-                val = UnityEngine.Random.Range(0, GameManager.Instance.lightHairOptions.Length - 1);
+                val = UnityEngine.Random.Range(0, GameManager.Instance.lightHairOptions.Length);
             }
         }
         else
         {
             if (hairOrSkin == SkinToneHair.Skin)
             {
-                val = UnityEngine.Random.Range(0, GameManager.Instance.darkSkinOptions.Length - 1);
+                val = UnityEngine.Random.Range(0, GameManager.Instance.darkSkinOptions.Length);
             }
             else
             {
-                val = UnityEngine.Random.Range(0, GameManager.Instance.darkHairOptions.Length - 1);
+                val = UnityEngine.Random.Range(0, GameManager.Instance.darkHairOptions.Length);
             }
         }
 

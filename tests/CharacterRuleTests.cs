@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -36,11 +37,13 @@ public class CharacterRuleTests : TestWorld
         Boot();
         Settings.Instance.femaleNames = new[] { "Annie", "Bettina", "Carol" };
         CharInitManager.Instance.playerName = "Annie";
+        var names = new SortedSet<string>();
         for (int i = 0; i < 20; i++)
         {
             Choose(ClassHier.Rich, Gender.Female, Skintone.Light, 0);
-            Assert.Equal("Bettina", OtherChar.charName);
+            names.Add(OtherChar.charName);
         }
+        Assert.Equal(new[] { "Bettina", "Carol" }, names);
         CharInitManager.Instance.playerName = "";
         Choose(ClassHier.Rich, Gender.Male, Skintone.Light, 100);
         Assert.Contains(MainChar.charName, Settings.Instance.maleNames);
