@@ -134,7 +134,7 @@ public class FlagManager : SingletonMonoBehaviour<FlagManager> {
             PopUpEffect(triggerFlag, isMC);
             }
 
-        if (triggerFlag == "policeDistrust" || triggerFlag == "policeWary" || triggerFlag == "policeDistrust" || triggerFlag == "policeFear") {
+        if (triggerFlag == "policeDistrust" || triggerFlag == "policeWary" || triggerFlag == "policeFear") {
             PopUpEffect(triggerFlag, isMC);
             }
 
@@ -176,28 +176,28 @@ public class FlagManager : SingletonMonoBehaviour<FlagManager> {
 
     public void PopUpEffect(string triggerFlag, string isMC) {
 
-        PanelInfo[] autoPanelRan = FindObjectsOfType < PanelInfo > (); //This takes all the PanelInfos across scenes, which makes it easy to track if dialogues go across levels
+        PanelInfo[] foundPanels = FindObjectsOfType < PanelInfo > (); //This takes all the PanelInfos across scenes, which makes it easy to track if dialogues go across levels
 
-        for (int panelLoopVar = 0; panelLoopVar < autoPanelRan.Length; panelLoopVar++) {
-            if (autoPanelRan[panelLoopVar].panelNum == GameManager.Instance.panelNum && autoPanelRan[panelLoopVar].panelSetNum == GameManager.Instance.panelSetNum) {
+        for (int panelLoopVar = 0; panelLoopVar < foundPanels.Length; panelLoopVar++) {
+            if (foundPanels[panelLoopVar].panelNum == GameManager.Instance.panelNum && foundPanels[panelLoopVar].panelSetNum == GameManager.Instance.panelSetNum) {
 
-                if (isMC == "theMC" && GameManager.Instance.topInfo.isMainChar == true && autoPanelRan[panelLoopVar].gameObject.transform.position.y > 0) {
-                    autoPanelRan[panelLoopVar].ActivateStatusNotice(triggerFlag);
+                if (isMC == "theMC" && GameManager.Instance.topInfo.isMainChar == true && foundPanels[panelLoopVar].gameObject.transform.position.y > 0) {
+                    foundPanels[panelLoopVar].ActivateStatusNotice(triggerFlag);
                     break;
                     }
 
-                if (isMC == "theMC" && GameManager.Instance.bottomInfo.isMainChar == true && autoPanelRan[panelLoopVar].gameObject.transform.position.y < 0) {
-                    autoPanelRan[panelLoopVar].ActivateStatusNotice(triggerFlag);
+                if (isMC == "theMC" && GameManager.Instance.bottomInfo.isMainChar == true && foundPanels[panelLoopVar].gameObject.transform.position.y < 0) {
+                    foundPanels[panelLoopVar].ActivateStatusNotice(triggerFlag);
                     break;
                     }
 
-                if (isMC == "notMC" && GameManager.Instance.topInfo.isMainChar == false && autoPanelRan[panelLoopVar].gameObject.transform.position.y > 0) {
-                    autoPanelRan[panelLoopVar].ActivateStatusNotice(triggerFlag);
+                if (isMC == "notMC" && GameManager.Instance.topInfo.isMainChar == false && foundPanels[panelLoopVar].gameObject.transform.position.y > 0) {
+                    foundPanels[panelLoopVar].ActivateStatusNotice(triggerFlag);
                     break;
                     }
 
-                if (isMC == "notMC" && GameManager.Instance.bottomInfo.isMainChar == false && autoPanelRan[panelLoopVar].gameObject.transform.position.y < 0) {
-                    autoPanelRan[panelLoopVar].ActivateStatusNotice(triggerFlag);
+                if (isMC == "notMC" && GameManager.Instance.bottomInfo.isMainChar == false && foundPanels[panelLoopVar].gameObject.transform.position.y < 0) {
+                    foundPanels[panelLoopVar].ActivateStatusNotice(triggerFlag);
                     break;
                     }
                 }
