@@ -15,7 +15,7 @@ public class Bg_GradCheck : MonoBehaviour
 		var sr = GetComponent<SpriteRenderer>();
 		if (sr == null) return;
 
-		string eduType = SingletonMonoBehaviour<ChanceManager>.Instance.gradCheck.DiceCheck(thisCharInfo);
+		string eduType = ChanceManager.Instance.gradCheck.DiceCheck(thisCharInfo);
 
 		switch (eduType)
 		{

@@ -13,7 +13,7 @@ public class Bg_HospitalCheck : MonoBehaviour
 		var changeBg = GetComponent<ChangeBg>();
 		if (changeBg == null) return;
 
-		string hospitalType = SingletonMonoBehaviour<ChanceManager>.Instance.hosCheck.DiceCheck(thisCharInfo.charClass);
+		string hospitalType = ChanceManager.Instance.hosCheck.DiceCheck(thisCharInfo.charClass);
 
 		switch (hospitalType)
 		{

@@ -16,7 +16,7 @@ public class Bg_NatDiCheck : MonoBehaviour
             return;
         }
 
-        string path = SingletonMonoBehaviour<ChanceManager>.Instance.natDiCheck.DiceCheck(thisCharInfo);
+        string path = ChanceManager.Instance.natDiCheck.DiceCheck(thisCharInfo);
         if (path != null) {
             switch (path) {
                 case "richFlood":

@@ -29,7 +29,7 @@ public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
 
     [YarnCommand("rollDice")]
     public void RollDiceForBranch() {
-        PanelInfo[] diceRoll = SingletonMonoBehaviour<GameManager>.Instance.ReturnActualPanel(SingletonMonoBehaviour<GameManager>.Instance.panelNum);
+        PanelInfo[] diceRoll = GameManager.Instance.ReturnActualPanel(GameManager.Instance.panelNum);
         if (diceRoll.Length == 0) {
             return;
         }
@@ -38,9 +38,9 @@ public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
         }
         if (diceRoll[0].isSecretBranch == false)
         {
-            SingletonMonoBehaviour<UIManager>.Instance.SetupDiceRoll();
-            SingletonMonoBehaviour<UIManager>.Instance.SetupCharOddsMenu();
-            SingletonMonoBehaviour<UIManager>.Instance.SetupOddsMenu(diceRoll[0]);
+            UIManager.Instance.SetupDiceRoll();
+            UIManager.Instance.SetupCharOddsMenu();
+            UIManager.Instance.SetupOddsMenu(diceRoll[0]);
         }
         else 
         {
@@ -53,17 +53,17 @@ public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
     {
         RollActualDice();   
         yield return new WaitForSeconds(0.5f);
-        SingletonMonoBehaviour<GameManager>.Instance.TurnOnAutoMoveToNextPanelFlag();
+        GameManager.Instance.TurnOnAutoMoveToNextPanelFlag();
         yield return new WaitForSeconds(0.5f);
-        SingletonMonoBehaviour<GameManager>.Instance.MoveToNextPanelInPanelSet();
+        GameManager.Instance.MoveToNextPanelInPanelSet();
     }
 
     public void RollActualDice() {
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("rollDice");
+        SoundManager.Instance.PlaySound("rollDice");
         //Roll actual dice 
-        SingletonMonoBehaviour<GameManager>.Instance.randomChance = Random.Range(SingletonMonoBehaviour<Settings>.Instance.minRoll, SingletonMonoBehaviour<Settings>.Instance.maxRoll);
+        GameManager.Instance.randomChance = Random.Range(Settings.Instance.minRoll, Settings.Instance.maxRoll);
         //Access current panel
-        PanelInfo[] diceRoll = SingletonMonoBehaviour<GameManager>.Instance.ReturnActualPanel(SingletonMonoBehaviour<GameManager>.Instance.panelNum);
+        PanelInfo[] diceRoll = GameManager.Instance.ReturnActualPanel(GameManager.Instance.panelNum);
         if (diceRoll.Length == 0 ) {
             return;
         }
@@ -79,7 +79,7 @@ public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
     {
         if (panelInfoList.isSecretBranch == false)
         {
-            yield return SingletonMonoBehaviour<UIManager>.Instance.ShowDiceRollResults();
+            yield return UIManager.Instance.ShowDiceRollResults();
         }
         //Create branching paths
         CreateBranchingPaths(panelInfoList);
@@ -87,11 +87,11 @@ public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
 
     private void CreateBranchingPaths(PanelInfo diceRoll) {
         //Character info
-        CharacterInfo charcteristicTop = SingletonMonoBehaviour<GameManager>.Instance.topInfo;
-        CharacterInfo charcteristicBottom = SingletonMonoBehaviour<GameManager>.Instance.bottomInfo;
+        CharacterInfo charcteristicTop = GameManager.Instance.topInfo;
+        CharacterInfo charcteristicBottom = GameManager.Instance.bottomInfo;
         
-        InMemoryVariableStorage tempStorageTop = SingletonMonoBehaviour<GameManager>.Instance.memStorageTop;
-        InMemoryVariableStorage tempStorageBottom = SingletonMonoBehaviour<GameManager>.Instance.memStorageBottom;
+        InMemoryVariableStorage tempStorageTop = GameManager.Instance.memStorageTop;
+        InMemoryVariableStorage tempStorageBottom = GameManager.Instance.memStorageBottom;
         
         //Yarn Spinner
         PlayerSceneCont yarnAccess = FindObjectOfType<PlayerSceneCont>();
@@ -105,49 +105,49 @@ public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
                 yarnAccess.SetupFuturePanelsForBranching(EventCheck.HospitalCheck, diceRoll.panelSetNum, diceRoll.panelNum);
                 break;
             case EventCheck.HouseCheck:
-                tempStorageTop.SetValue("$chooseHouse", SingletonMonoBehaviour<ChanceManager>.Instance.houseCheck.DiceCheck(charcteristicTop.charClass));
-                tempStorageBottom.SetValue("$chooseHouse", SingletonMonoBehaviour<ChanceManager>.Instance.houseCheck.DiceCheck(charcteristicBottom.charClass));
+                tempStorageTop.SetValue("$chooseHouse", ChanceManager.Instance.houseCheck.DiceCheck(charcteristicTop.charClass));
+                tempStorageBottom.SetValue("$chooseHouse", ChanceManager.Instance.houseCheck.DiceCheck(charcteristicBottom.charClass));
                 yarnAccess.SetupFuturePanelsForBranching(EventCheck.HouseCheck, diceRoll.panelSetNum, diceRoll.panelNum);
                 break;
             case EventCheck.EnvCheck: 
-                tempStorageTop.SetValue("$chooseEnv", SingletonMonoBehaviour<ChanceManager>.Instance.envCheck.DiceCheck(charcteristicTop.charClass));
-                tempStorageBottom.SetValue("$chooseEnv", SingletonMonoBehaviour<ChanceManager>.Instance.envCheck.DiceCheck(charcteristicBottom.charClass));
+                tempStorageTop.SetValue("$chooseEnv", ChanceManager.Instance.envCheck.DiceCheck(charcteristicTop.charClass));
+                tempStorageBottom.SetValue("$chooseEnv", ChanceManager.Instance.envCheck.DiceCheck(charcteristicBottom.charClass));
                 yarnAccess.SetupFuturePanelsForBranching(EventCheck.EnvCheck, diceRoll.panelSetNum, diceRoll.panelNum);
                 break;
             case EventCheck.GradCheck:
-                tempStorageTop.SetValue("$panelGraduate", SingletonMonoBehaviour<ChanceManager>.Instance.gradCheck.DiceCheck(charcteristicTop));
-                tempStorageBottom.SetValue("$panelGraduate", SingletonMonoBehaviour<ChanceManager>.Instance.gradCheck.DiceCheck(charcteristicBottom));
+                tempStorageTop.SetValue("$panelGraduate", ChanceManager.Instance.gradCheck.DiceCheck(charcteristicTop));
+                tempStorageBottom.SetValue("$panelGraduate", ChanceManager.Instance.gradCheck.DiceCheck(charcteristicBottom));
                 yarnAccess.SetupFuturePanelsForBranching(EventCheck.GradCheck, diceRoll.panelSetNum, diceRoll.panelNum);
                 break;
             case EventCheck.JobCheck:
-                tempStorageTop.SetValue("$panelJob", SingletonMonoBehaviour<ChanceManager>.Instance.jobCheck.DiceCheck(charcteristicTop));
-                tempStorageBottom.SetValue("$panelJob", SingletonMonoBehaviour<ChanceManager>.Instance.jobCheck.DiceCheck(charcteristicBottom));
+                tempStorageTop.SetValue("$panelJob", ChanceManager.Instance.jobCheck.DiceCheck(charcteristicTop));
+                tempStorageBottom.SetValue("$panelJob", ChanceManager.Instance.jobCheck.DiceCheck(charcteristicBottom));
                 yarnAccess.SetupFuturePanelsForBranching(EventCheck.JobCheck, diceRoll.panelSetNum, diceRoll.panelNum);
                 break;
             case EventCheck.Job2Check:
-                tempStorageTop.SetValue("$panelJob", SingletonMonoBehaviour<ChanceManager>.Instance.job2Check.DiceCheck(charcteristicTop));
-                tempStorageBottom.SetValue("$panelJob", SingletonMonoBehaviour<ChanceManager>.Instance.job2Check.DiceCheck(charcteristicBottom));
+                tempStorageTop.SetValue("$panelJob", ChanceManager.Instance.job2Check.DiceCheck(charcteristicTop));
+                tempStorageBottom.SetValue("$panelJob", ChanceManager.Instance.job2Check.DiceCheck(charcteristicBottom));
                 yarnAccess.SetupFuturePanelsForBranching(EventCheck.Job2Check, diceRoll.panelSetNum, diceRoll.panelNum);
                 break;
             case EventCheck.NatDiCheck:
-                tempStorageTop.SetValue("$finalDisaster", SingletonMonoBehaviour<ChanceManager>.Instance.natDiCheck.DiceCheck(charcteristicTop));
-                tempStorageBottom.SetValue("$finalDisaster", SingletonMonoBehaviour<ChanceManager>.Instance.natDiCheck.DiceCheck(charcteristicBottom));
+                tempStorageTop.SetValue("$finalDisaster", ChanceManager.Instance.natDiCheck.DiceCheck(charcteristicTop));
+                tempStorageBottom.SetValue("$finalDisaster", ChanceManager.Instance.natDiCheck.DiceCheck(charcteristicBottom));
                 yarnAccess.SetupFuturePanelsForBranching(EventCheck.NatDiCheck, diceRoll.panelSetNum, diceRoll.panelNum);
                 break;
         }
         switch (diceRoll.nameOfDisaster) {
             case DisasterCheck.ParentSick:
-                tempStorageTop.SetValue("$isParentSick", SingletonMonoBehaviour<ChanceManager>.Instance.sickCheck.DiceCheck(charcteristicTop.charClass));
-                tempStorageBottom.SetValue("$isParentSick", SingletonMonoBehaviour<ChanceManager>.Instance.sickCheck.DiceCheck(charcteristicBottom.charClass));
-                if (SingletonMonoBehaviour<GameManager>.Instance.isParentSick == false) {
+                tempStorageTop.SetValue("$isParentSick", ChanceManager.Instance.sickCheck.DiceCheck(charcteristicTop.charClass));
+                tempStorageBottom.SetValue("$isParentSick", ChanceManager.Instance.sickCheck.DiceCheck(charcteristicBottom.charClass));
+                if (GameManager.Instance.isParentSick == false) {
                     return;
                 }
                 yarnAccess.SetupDisasterBranching(DisasterCheck.ParentSick, diceRoll.panelSetNum, diceRoll.panelNum);
                 break;
             case DisasterCheck.Burglary:
-                tempStorageTop.SetValue("$panelBurglary", SingletonMonoBehaviour<ChanceManager>.Instance.burCheck.DiceCheck(charcteristicTop.charClass));
-                tempStorageBottom.SetValue("$panelBurglary", SingletonMonoBehaviour<ChanceManager>.Instance.burCheck.DiceCheck(charcteristicBottom.charClass));
-                if (SingletonMonoBehaviour<GameManager>.Instance.isBurglared == false) {
+                tempStorageTop.SetValue("$panelBurglary", ChanceManager.Instance.burCheck.DiceCheck(charcteristicTop.charClass));
+                tempStorageBottom.SetValue("$panelBurglary", ChanceManager.Instance.burCheck.DiceCheck(charcteristicBottom.charClass));
+                if (GameManager.Instance.isBurglared == false) {
                     return;
                 }
                 yarnAccess.SetupDisasterBranching(DisasterCheck.Burglary, diceRoll.panelSetNum, diceRoll.panelNum);

@@ -70,14 +70,14 @@ public class ChangeBg : MonoBehaviour
             switch (disaster)
             {
                 case DisasterCheck.ParentSick:
-                    if (SingletonMonoBehaviour<GameManager>.Instance.isParentSick)
+                    if (GameManager.Instance.isParentSick)
                     {
                         Bg_ParentSick z = GetComponent<Bg_ParentSick>();
                         if(z != null){ z.ChangeBg(thisCharInfo);}
                     }
                     break;
                 case DisasterCheck.Burglary:
-                    if (SingletonMonoBehaviour<GameManager>.Instance.isBurglared)
+                    if (GameManager.Instance.isBurglared)
                     {
                         Bg_Burglary q = GetComponent<Bg_Burglary>();
                         if (q != null) { q.ChangeBg(thisCharInfo); }
@@ -110,7 +110,7 @@ public class ChangeBg : MonoBehaviour
     {
         SpriteRenderer thisSprRend = GetComponent<SpriteRenderer>();
         if (thisSprRend == null) { return; }
-        thisSprRend.sprite = SingletonMonoBehaviour<PlayerManager>.Instance.deathPanel;
+        thisSprRend.sprite = PlayerManager.Instance.deathPanel;
     }
 
     private void SetupBgEmotes(CharacterInfo info)

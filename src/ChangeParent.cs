@@ -26,11 +26,11 @@ public class ChangeParent : MonoBehaviour
         {
             if (gameObject.transform.parent.parent.position.y > 0)
             {
-                isMainChar = SingletonMonoBehaviour<GameManager>.Instance.topInfo.isMainChar;
+                isMainChar = GameManager.Instance.topInfo.isMainChar;
             }
             else
             {
-                isMainChar = SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.isMainChar;
+                isMainChar = GameManager.Instance.bottomInfo.isMainChar;
             }
         }
         
@@ -67,24 +67,24 @@ public class ChangeParent : MonoBehaviour
 
         if (isMainChar) // if it is up or down
         {
-            if (SingletonMonoBehaviour<GameManager>.Instance.topInfo.isMainChar)
+            if (GameManager.Instance.topInfo.isMainChar)
             {
-                getParentInfo = SingletonMonoBehaviour<GameManager>.Instance.topInfo;
+                getParentInfo = GameManager.Instance.topInfo;
             }
             else // if this main char is bottom row
             {
-                getParentInfo = SingletonMonoBehaviour<GameManager>.Instance.bottomInfo;
+                getParentInfo = GameManager.Instance.bottomInfo;
             }
         }
         else // if it is parallel character's parents
         {
-            if (SingletonMonoBehaviour<GameManager>.Instance.topInfo.isMainChar) // if it is the parent of bottom characteres parents
+            if (GameManager.Instance.topInfo.isMainChar) // if it is the parent of bottom characteres parents
             {
-                getParentInfo = SingletonMonoBehaviour<GameManager>.Instance.bottomInfo;
+                getParentInfo = GameManager.Instance.bottomInfo;
             }
             else // if this main char is bottom row
             {
-                getParentInfo = SingletonMonoBehaviour<GameManager>.Instance.topInfo;
+                getParentInfo = GameManager.Instance.topInfo;
             }
         }
 
@@ -229,13 +229,13 @@ public class ChangeParent : MonoBehaviour
         {
             if (getParentInfo.charSkin == Skintone.Light)
             {
-                skinRend.color = SingletonMonoBehaviour<GameManager>.Instance.lightSkinOptions[getParentInfo.skinColor];
-                hairRend.color = SingletonMonoBehaviour<GameManager>.Instance.lightHairOptions[getParentInfo.hairColor];
+                skinRend.color = GameManager.Instance.lightSkinOptions[getParentInfo.skinColor];
+                hairRend.color = GameManager.Instance.lightHairOptions[getParentInfo.hairColor];
             }
             else
             {
-                skinRend.color = SingletonMonoBehaviour<GameManager>.Instance.darkSkinOptions[getParentInfo.skinColor];
-                hairRend.color = SingletonMonoBehaviour<GameManager>.Instance.darkHairOptions[getParentInfo.hairColor];
+                skinRend.color = GameManager.Instance.darkSkinOptions[getParentInfo.skinColor];
+                hairRend.color = GameManager.Instance.darkHairOptions[getParentInfo.hairColor];
             }
         }
 
@@ -243,13 +243,13 @@ public class ChangeParent : MonoBehaviour
         {
             if (getParentInfo.parentSkinTone == Skintone.Dark)
             {
-                skinRend.color = SingletonMonoBehaviour<GameManager>.Instance.darkSkinOptions[getParentInfo.parent2SkinColor];
-                hairRend.color = SingletonMonoBehaviour<GameManager>.Instance.darkHairOptions[getParentInfo.parent2HairColor];
+                skinRend.color = GameManager.Instance.darkSkinOptions[getParentInfo.parent2SkinColor];
+                hairRend.color = GameManager.Instance.darkHairOptions[getParentInfo.parent2HairColor];
             }
             else
             {
-                skinRend.color = SingletonMonoBehaviour<GameManager>.Instance.lightSkinOptions[getParentInfo.parent2SkinColor];
-                hairRend.color = SingletonMonoBehaviour<GameManager>.Instance.lightHairOptions[getParentInfo.parent2HairColor];
+                skinRend.color = GameManager.Instance.lightSkinOptions[getParentInfo.parent2SkinColor];
+                hairRend.color = GameManager.Instance.lightHairOptions[getParentInfo.parent2HairColor];
             }
         }
     }

@@ -82,14 +82,14 @@ public class ChangePerson : MonoBehaviour
             switch (disaster)
             {
                 case DisasterCheck.ParentSick:
-                    if (SingletonMonoBehaviour<GameManager>.Instance.isParentSick)
+                    if (GameManager.Instance.isParentSick)
                     {
                         Fam_ParentSick d = GetComponent<Fam_ParentSick>();
                         if (d != null) { d.SetupFamilyAppearance(thisCharInfo); }
                     }
                     break;
                 case DisasterCheck.Burglary:
-                    if (SingletonMonoBehaviour<GameManager>.Instance.isBurglared)
+                    if (GameManager.Instance.isBurglared)
                     {
                     }
                     break;

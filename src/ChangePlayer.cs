@@ -85,14 +85,14 @@ public class ChangePlayer : MonoBehaviour
             switch (disaster)
             {
                 case DisasterCheck.ParentSick:
-                    if (SingletonMonoBehaviour<GameManager>.Instance.isParentSick)
+                    if (GameManager.Instance.isParentSick)
                     {
                         MC_ParentSick d = GetComponent<MC_ParentSick>();
                         if (d != null) { d.ChangeMC(thisCharInfo); }
                     }
                     break;
                 case DisasterCheck.Burglary:
-                    if (SingletonMonoBehaviour<GameManager>.Instance.isBurglared)
+                    if (GameManager.Instance.isBurglared)
                     {
                         MC_Burglary b = GetComponent<MC_Burglary>();
                         if (b != null) { b.ChangeMC(thisCharInfo); }
@@ -109,9 +109,9 @@ public class ChangePlayer : MonoBehaviour
         // A null set leaves the current sprites and tint untouched, and skips the tint step as
         // well.
         if(MCSprites == null) { return; }
-        SingletonMonoBehaviour<LooksManager>.Instance.SetupPlayerAppearance(thisCharInfo, MCSprites, face, hair, body);
+        LooksManager.Instance.SetupPlayerAppearance(thisCharInfo, MCSprites, face, hair, body);
         // Tinting comes after sprite setup so that it applies to the sprites just assigned.
-        SingletonMonoBehaviour<LooksManager>.Instance.TintFaceHair(thisCharInfo, face, hair);
+        LooksManager.Instance.TintFaceHair(thisCharInfo, face, hair);
     }
 
     /// <summary>

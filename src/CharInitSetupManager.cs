@@ -75,9 +75,9 @@ public class CharInitSetupManager : SingletonMonoBehaviour<CharInitSetupManager>
 
     public void OkToCharInit()
     {
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("gameStart");
+        SoundManager.Instance.PlaySound("gameStart");
         ShowHideCharInitStageOkButton(false);
-        SingletonMonoBehaviour<CharInitManager>.Instance.CharacterInit();
+        CharInitManager.Instance.CharacterInit();
     }
 
     public void SetPlayerChoice(string cmd)

@@ -4,11 +4,11 @@ public class Dice_GradCheck : MonoBehaviour
 {
 	public string DiceCheck(CharacterInfo info)
 	{
-		var randomChance = SingletonMonoBehaviour<GameManager>.Instance.randomChance;
-		var richUni = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.richUniChance, "richUni");
-		var richTrade = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.richTradeChance, "richTrade");
-		var richHS = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.richHSChance, "richHighSchool");
-		var richDropOut = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.richDropOutChance, "richDropOut");
+		var randomChance = GameManager.Instance.randomChance;
+		var richUni = StatChanges(info, Settings.Instance.richUniChance, "richUni");
+		var richTrade = StatChanges(info, Settings.Instance.richTradeChance, "richTrade");
+		var richHS = StatChanges(info, Settings.Instance.richHSChance, "richHighSchool");
+		var richDropOut = StatChanges(info, Settings.Instance.richDropOutChance, "richDropOut");
 		string result = "richUni";
 
 		if (info.charClass == ClassHier.Rich)
@@ -36,10 +36,10 @@ public class Dice_GradCheck : MonoBehaviour
 		}
 		else
 		{
-			var poorUni = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.poorUniChance, "poorUni");
-			var poorTrade = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.poorTradeChance, "poorTrade");
-			var poorHS = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.poorHSChance, "poorHighSchool");
-			var poorDropOut = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.poorDropOutChance, "poorDropOut");
+			var poorUni = StatChanges(info, Settings.Instance.poorUniChance, "poorUni");
+			var poorTrade = StatChanges(info, Settings.Instance.poorTradeChance, "poorTrade");
+			var poorHS = StatChanges(info, Settings.Instance.poorHSChance, "poorHighSchool");
+			var poorDropOut = StatChanges(info, Settings.Instance.poorDropOutChance, "poorDropOut");
 
 			if (randomChance < poorUni)
 			{
@@ -73,41 +73,41 @@ public class Dice_GradCheck : MonoBehaviour
 			switch (cmd)
 			{
 				case "richUni":
-					stat += (SingletonMonoBehaviour<Settings>.Instance.richEduUni * Mathf.Abs(info.educationLvl));
+					stat += (Settings.Instance.richEduUni * Mathf.Abs(info.educationLvl));
 					break;
 				case "richTrade":
-					stat += (SingletonMonoBehaviour<Settings>.Instance.richEduTrade * Mathf.Abs(info.educationLvl));
+					stat += (Settings.Instance.richEduTrade * Mathf.Abs(info.educationLvl));
 					break;
 				case "richHighSchool":
-					stat += (SingletonMonoBehaviour<Settings>.Instance.richEduHS * Mathf.Abs(info.educationLvl));
+					stat += (Settings.Instance.richEduHS * Mathf.Abs(info.educationLvl));
 					break;
 
 				case "poorUni":
-					stat += (SingletonMonoBehaviour<Settings>.Instance.poorEduUni * Mathf.Abs(info.educationLvl) * 3);
+					stat += (Settings.Instance.poorEduUni * Mathf.Abs(info.educationLvl) * 3);
 					break;
 				case "poorTrade":
-					stat += (SingletonMonoBehaviour<Settings>.Instance.poorEduTrade * Mathf.Abs(info.educationLvl) * 2);
+					stat += (Settings.Instance.poorEduTrade * Mathf.Abs(info.educationLvl) * 2);
 					break;
 				case "poorHighSchool":
-					stat += (SingletonMonoBehaviour<Settings>.Instance.poorEduHS * Mathf.Abs(info.educationLvl));
+					stat += (Settings.Instance.poorEduHS * Mathf.Abs(info.educationLvl));
 					break;
 			}
 		}
 
-		if (info.charClass == ClassHier.Poor && SingletonMonoBehaviour<GameManager>.Instance.isParentSick)
+		if (info.charClass == ClassHier.Poor && GameManager.Instance.isParentSick)
 		{
 			if (info.isParentalCarer)
 			{
 				switch (cmd)
 				{
 					case "poorUni":
-						stat += SingletonMonoBehaviour<Settings>.Instance.poorPSickCareUni;
+						stat += Settings.Instance.poorPSickCareUni;
 						break;
 					case "poorTrade":
-						stat += SingletonMonoBehaviour<Settings>.Instance.poorPSickCareTrade;
+						stat += Settings.Instance.poorPSickCareTrade;
 						break;
 					case "poorHighSchool":
-						stat += SingletonMonoBehaviour<Settings>.Instance.poorPSickCareHS;
+						stat += Settings.Instance.poorPSickCareHS;
 						break;
 				}
 			}
@@ -116,13 +116,13 @@ public class Dice_GradCheck : MonoBehaviour
 				switch (cmd)
 				{
 					case "poorUni":
-						stat += SingletonMonoBehaviour<Settings>.Instance.poorPSickNotCareUni;
+						stat += Settings.Instance.poorPSickNotCareUni;
 						break;
 					case "poorTrade":
-						stat += SingletonMonoBehaviour<Settings>.Instance.poorPSickNotCareTrade;
+						stat += Settings.Instance.poorPSickNotCareTrade;
 						break;
 					case "poorHighSchool":
-						stat += SingletonMonoBehaviour<Settings>.Instance.poorPSickNotCareHS;
+						stat += Settings.Instance.poorPSickNotCareHS;
 						break;
 				}
 			}

@@ -4,14 +4,14 @@ public class Dice_JobCheck : MonoBehaviour
 {
     public string DiceCheck(CharacterInfo info)
     {
-        int randomNum = SingletonMonoBehaviour<GameManager>.Instance.randomChance;
+        int randomNum = GameManager.Instance.randomChance;
         string path = "richWhiteCollar";
 
         if (info.charClass == ClassHier.Rich)
         {
             //If Uni -> WC or OB
             if (info.eduLevel == EduLevel.University) {
-                if (randomNum < SingletonMonoBehaviour<Settings>.Instance.richUni_WCvsBiz) {
+                if (randomNum < Settings.Instance.richUni_WCvsBiz) {
                     path = "richOwnBusiness";
                     info.job = Job.OwnBusiness;
                 } else {
@@ -22,7 +22,7 @@ public class Dice_JobCheck : MonoBehaviour
 
             //If Trade -> WC or OB
             if (info.eduLevel == EduLevel.TradeSchool) {
-                if (randomNum < SingletonMonoBehaviour<Settings>.Instance.richTrade_WCvsBiz) {
+                if (randomNum < Settings.Instance.richTrade_WCvsBiz) {
                     path = "richOwnBusiness";
                     info.job = Job.OwnBusiness;
                 } else {
@@ -33,7 +33,7 @@ public class Dice_JobCheck : MonoBehaviour
 
             //If HS -> Ser or OB
             if (info.eduLevel == EduLevel.HighSchool) {
-                if (randomNum < SingletonMonoBehaviour<Settings>.Instance.richHS_BizvsServ) {
+                if (randomNum < Settings.Instance.richHS_BizvsServ) {
                     path = "richService";
                     info.job = Job.ServiceJob;
                 } else {
@@ -44,16 +44,16 @@ public class Dice_JobCheck : MonoBehaviour
 
             //If DO - > App or Serv or OB
             if (info.eduLevel == EduLevel.DropOut) {
-                if (randomNum < SingletonMonoBehaviour<Settings>.Instance.richDO_ServvsApp) {
+                if (randomNum < Settings.Instance.richDO_ServvsApp) {
                     path = "richApp";
                     info.job = Job.AppEconomy;
                 }
-                if ((randomNum >= SingletonMonoBehaviour<Settings>.Instance.richDO_ServvsApp)
-                    && randomNum < SingletonMonoBehaviour<Settings>.Instance.richDO_BizvsServ) {
+                if ((randomNum >= Settings.Instance.richDO_ServvsApp)
+                    && randomNum < Settings.Instance.richDO_BizvsServ) {
                     path = "richService";
                     info.job = Job.ServiceJob;
                 }
-                if ((randomNum >= SingletonMonoBehaviour<Settings>.Instance.richDO_BizvsServ)
+                if ((randomNum >= Settings.Instance.richDO_BizvsServ)
                     && (randomNum < 100)) {
                     path = "richOwnBusiness";
                     info.job = Job.OwnBusiness;
@@ -63,10 +63,10 @@ public class Dice_JobCheck : MonoBehaviour
         //--- Poor stuff below ---
         else {
             //Change chances for poor stuff
-            int newStat_WC = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.poorTrade_WCvsBize, "poorTrade_WCvsBize");
-            int newStat_Serv = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.poorHS_BizvsServ, "poorHS_BizvsServ");
-            int newStat_App = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.poorHS_ServvsApp, "poorHS_ServvsApp");
-            int newStat_App2 = StatChanges(info, SingletonMonoBehaviour<Settings>.Instance.poorDO_ServvsApp, "poorDO_ServvsApp");
+            int newStat_WC = StatChanges(info, Settings.Instance.poorTrade_WCvsBize, "poorTrade_WCvsBize");
+            int newStat_Serv = StatChanges(info, Settings.Instance.poorHS_BizvsServ, "poorHS_BizvsServ");
+            int newStat_App = StatChanges(info, Settings.Instance.poorHS_ServvsApp, "poorHS_ServvsApp");
+            int newStat_App2 = StatChanges(info, Settings.Instance.poorDO_ServvsApp, "poorDO_ServvsApp");
             
             //If Uni -> Only WC
             if (info.eduLevel == EduLevel.University) {
@@ -120,20 +120,20 @@ public class Dice_JobCheck : MonoBehaviour
     public int StatChanges(CharacterInfo info, int stat, string cmd)
     {
         if (info.charClass == ClassHier.Poor && 
-            SingletonMonoBehaviour<GameManager>.Instance.isParentSick && 
+            GameManager.Instance.isParentSick && 
             info.isParentalCarer) {
 
             switch (cmd) {
                 case "poorTrade_WCvsBize":
                     break;
                 case "poorHS_BizvsServ":
-                    stat += SingletonMonoBehaviour<Settings>.Instance.poorPSickCare_HS_BizvsServ;
+                    stat += Settings.Instance.poorPSickCare_HS_BizvsServ;
                     break;
                 case "poorHS_ServvsApp":
-                    stat += SingletonMonoBehaviour<Settings>.Instance.poorPSickCare_HS_ServvsApp;
+                    stat += Settings.Instance.poorPSickCare_HS_ServvsApp;
                     break;
                 case "poorDO_ServvsApp":
-                    stat += SingletonMonoBehaviour<Settings>.Instance.poorPSickCare_DO_ServvsApp;
+                    stat += Settings.Instance.poorPSickCare_DO_ServvsApp;
                     break;
             }
         }

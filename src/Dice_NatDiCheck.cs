@@ -3,31 +3,31 @@ public class Dice_NatDiCheck : MonoBehaviour
 {
     public string DiceCheck(CharacterInfo info) 
     {
-        int randomNum = SingletonMonoBehaviour<GameManager>.Instance.randomChance;
+        int randomNum = GameManager.Instance.randomChance;
         string path = "richFlood";
 
         if (info.charClass == ClassHier.Rich) 
         {
             //Rich chances
-            if (randomNum < SingletonMonoBehaviour<Settings>.Instance.flood) 
+            if (randomNum < Settings.Instance.flood) 
             {
                 path = "richFlood";
                 info.finalDisaster = DisasterChosen.Flood;
             }
-            if (randomNum >= SingletonMonoBehaviour<Settings>.Instance.flood 
-                && randomNum < SingletonMonoBehaviour<Settings>.Instance.earth) 
+            if (randomNum >= Settings.Instance.flood 
+                && randomNum < Settings.Instance.earth) 
             {
                 path = "richEarthquake";
                 info.finalDisaster = DisasterChosen.Earthquake;
             }
-            if (randomNum >= SingletonMonoBehaviour<Settings>.Instance.earth 
-                && randomNum < SingletonMonoBehaviour<Settings>.Instance.accident) 
+            if (randomNum >= Settings.Instance.earth 
+                && randomNum < Settings.Instance.accident) 
             {
                 path = "richAccident";
                 info.finalDisaster = DisasterChosen.Accident;
             }
-            if (randomNum >= SingletonMonoBehaviour<Settings>.Instance.accident 
-                && randomNum < SingletonMonoBehaviour<Settings>.Instance.pandemic) 
+            if (randomNum >= Settings.Instance.accident 
+                && randomNum < Settings.Instance.pandemic) 
             {
                 path = "richPandemic";
                 info.finalDisaster = DisasterChosen.Pandemic;
@@ -36,25 +36,25 @@ public class Dice_NatDiCheck : MonoBehaviour
         else 
         {
             //Poor chances        
-            if (randomNum < SingletonMonoBehaviour<Settings>.Instance.flood) 
+            if (randomNum < Settings.Instance.flood) 
             {
                 path = "poorFlood";
                 info.finalDisaster = DisasterChosen.Flood;
             }
-            if (randomNum >= SingletonMonoBehaviour<Settings>.Instance.flood 
-                && randomNum < SingletonMonoBehaviour<Settings>.Instance.earth) 
+            if (randomNum >= Settings.Instance.flood 
+                && randomNum < Settings.Instance.earth) 
             {
                 path = "poorEarthquake";
                 info.finalDisaster = DisasterChosen.Earthquake;
             }
-            if (randomNum >= SingletonMonoBehaviour<Settings>.Instance.earth 
-                && randomNum < SingletonMonoBehaviour<Settings>.Instance.accident) 
+            if (randomNum >= Settings.Instance.earth 
+                && randomNum < Settings.Instance.accident) 
             {
                 path = "poorAccident";
                 info.finalDisaster = DisasterChosen.Accident;
             }
-            if (randomNum >= SingletonMonoBehaviour<Settings>.Instance.accident 
-                && randomNum < SingletonMonoBehaviour<Settings>.Instance.pandemic) 
+            if (randomNum >= Settings.Instance.accident 
+                && randomNum < Settings.Instance.pandemic) 
             {
                 path = "poorPandemic";
                 info.finalDisaster = DisasterChosen.Pandemic;

@@ -11,7 +11,7 @@ public class DisplayExitButton : MonoBehaviour
     /// </summary>
     private void ShowButton()
     {
-        if (SingletonMonoBehaviour<GameManager>.Instance.currentScene == SceneName.StartingScene)
+        if (GameManager.Instance.currentScene == SceneName.StartingScene)
         {
             exitButton.SetActive(false);
             soundButton.SetActive(false);

@@ -40,7 +40,7 @@ public class Fam_EnvCheck : MonoBehaviour
 		var theChangeFam = GetComponent<ChangePerson>();
 		if (theChangeFam == null) return;
 
-		string envType = SingletonMonoBehaviour<ChanceManager>.Instance.envCheck.DiceCheck(thisCharInfo.charClass);
+		string envType = ChanceManager.Instance.envCheck.DiceCheck(thisCharInfo.charClass);
 		switch (envType)
 		{
 			case "richCrime":

@@ -19,7 +19,7 @@ public class Fam_GradCheck : MonoBehaviour
 		var theChangeFam = GetComponent<ChangePerson>();
 		if (theChangeFam == null) return;
 
-		string eduType = SingletonMonoBehaviour<ChanceManager>.Instance.gradCheck.DiceCheck(thisCharInfo);
+		string eduType = ChanceManager.Instance.gradCheck.DiceCheck(thisCharInfo);
 		if (thisCharInfo.charClass == ClassHier.Rich)
 		{
 			switch (eduType)

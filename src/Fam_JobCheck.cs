@@ -21,7 +21,7 @@ public class Fam_JobCheck : MonoBehaviour
         if (changePerson == null) {
             return;
         }
-        string path = SingletonMonoBehaviour<ChanceManager>.Instance.jobCheck.DiceCheck(thisCharInfo);
+        string path = ChanceManager.Instance.jobCheck.DiceCheck(thisCharInfo);
         if (path != null) 
         {
             switch (path) 

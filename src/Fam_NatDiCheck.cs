@@ -19,7 +19,7 @@ public class Fam_NatDiCheck : MonoBehaviour
         if (changePerson == null) {
             return;
         }
-        string path = SingletonMonoBehaviour<ChanceManager>.Instance.natDiCheck.DiceCheck(thisCharInfo);
+        string path = ChanceManager.Instance.natDiCheck.DiceCheck(thisCharInfo);
         if (path != null) 
         {
             switch (path) {

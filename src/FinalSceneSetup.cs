@@ -84,7 +84,7 @@ public class FinalSceneSetup : MonoBehaviour
         {
             // Rich floors only crack and poor floors break. Both bools are set each time so the
             // two states are never true together.
-            if (SingletonMonoBehaviour<GameManager>.Instance.topInfo.charClass == ClassHier.Rich)
+            if (GameManager.Instance.topInfo.charClass == ClassHier.Rich)
             {
                 topAnim.SetBool("FloorCracks", true);
                 topAnim.SetBool("FloorBreaks", false);
@@ -97,7 +97,7 @@ public class FinalSceneSetup : MonoBehaviour
         }
         else
         {
-            if (SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.charClass == ClassHier.Rich)
+            if (GameManager.Instance.bottomInfo.charClass == ClassHier.Rich)
             {
                 botAnim.SetBool("FloorCracks", true);
                 botAnim.SetBool("FloorBreaks", false);
@@ -118,25 +118,25 @@ public class FinalSceneSetup : MonoBehaviour
     {
         // Poor panels drop after a 3 s delay, matching the wait below. The top panel falls to 18
         // units below this object's y over 1.5 s, and the bottom panel to 13 units below over 2 s.
-        if (SingletonMonoBehaviour<GameManager>.Instance.topInfo.charClass == ClassHier.Poor)
+        if (GameManager.Instance.topInfo.charClass == ClassHier.Poor)
         {
             LeanTween.moveY(gamePanelTop, transform.position.y - 18f, 1.5f).setEase(LeanTweenType.easeOutBack).setDelay(3f);
         }
-        if (SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.charClass == ClassHier.Poor)
+        if (GameManager.Instance.bottomInfo.charClass == ClassHier.Poor)
         {
             LeanTween.moveY(gamePanelBottom, transform.position.y - 13f, 2f).setEase(LeanTweenType.easeOutBack).setDelay(3f);
         }
         // Same length as the tween delay, so the falling sound starts as a panel begins to move.
         yield return new WaitForSeconds(3f);
 
-        if (SingletonMonoBehaviour<GameManager>.Instance.topInfo.charClass == ClassHier.Poor || SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.charClass == ClassHier.Poor)
+        if (GameManager.Instance.topInfo.charClass == ClassHier.Poor || GameManager.Instance.bottomInfo.charClass == ClassHier.Poor)
         {
             SoundManager.Instance.PlaySound("fallingSound");
         }
 
         // If both characters are rich the wait is 5 s, otherwise 6 s. With one poor panel the fade
         // starts 3 + 6 = 9 s after the coroutine begins.
-        if (SingletonMonoBehaviour<GameManager>.Instance.topInfo.charClass == ClassHier.Rich && SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.charClass == ClassHier.Rich)
+        if (GameManager.Instance.topInfo.charClass == ClassHier.Rich && GameManager.Instance.bottomInfo.charClass == ClassHier.Rich)
         {
             yield return new WaitForSeconds(5f);
         }
@@ -147,19 +147,19 @@ public class FinalSceneSetup : MonoBehaviour
 
         // Waits for the fade to finish. Then one more second passes before the restart prompt
         // appears.
-        yield return StartCoroutine(SingletonMonoBehaviour<SceneControllerManager>.Instance.Fade(1f));
+        yield return StartCoroutine(SceneControllerManager.Instance.Fade(1f));
 
         yield return new WaitForSeconds(1f);
 
-        SingletonMonoBehaviour<UIManager>.Instance.restartGamePrompt.SetActive(true);
+        UIManager.Instance.restartGamePrompt.SetActive(true);
     }
 
     private void SetupFinalScene()
     {
-        SingletonMonoBehaviour<GameManager>.Instance.playerInteract = "";
+        GameManager.Instance.playerInteract = "";
 
-        SetupFinalScenePanels(SingletonMonoBehaviour<GameManager>.Instance.topInfo, true);
-        SetupFinalScenePanels(SingletonMonoBehaviour<GameManager>.Instance.bottomInfo, false);
+        SetupFinalScenePanels(GameManager.Instance.topInfo, true);
+        SetupFinalScenePanels(GameManager.Instance.bottomInfo, false);
 
         // Floor animators stay hidden until floorBreak enables them.
         topAnim.gameObject.SetActive(false);
@@ -167,8 +167,8 @@ public class FinalSceneSetup : MonoBehaviour
 
         // Set only after both panels are built, so the end-screen dialogue starts with the panels
         // already filled in.
-        SingletonMonoBehaviour<GameManager>.Instance.playerInteract = "EndScreen";
-        SingletonMonoBehaviour<GameManager>.Instance.RunDialogue();
+        GameManager.Instance.playerInteract = "EndScreen";
+        GameManager.Instance.RunDialogue();
     }
 
     /// <summary>

@@ -76,7 +76,7 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
         //turn on ui stuff last....
         uiObject.SetActive(true);
 
-        SingletonMonoBehaviour<SceneControllerManager>.Instance.FadeAndLoadScene(startingSceneName.ToString(), startingSceneName.ToString());
+        SceneControllerManager.Instance.FadeAndLoadScene(startingSceneName.ToString(), startingSceneName.ToString());
 
         //there are 2 dialogue runners
         DialogueRunner[] foundDialogueRunners = Object.FindObjectsOfType<DialogueRunner>();
@@ -105,7 +105,7 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
         IsDialogueOnOff(false);
 
         //turn this back on so we can see the screen
-        SingletonMonoBehaviour<SceneControllerManager>.Instance.faderCanvasGroup.alpha = 1f;
+        SceneControllerManager.Instance.faderCanvasGroup.alpha = 1f;
     }
 
     void Update()
@@ -131,52 +131,52 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
         panelNum = 0;
 
         //reset the non-binary flag
-        SingletonMonoBehaviour<CharInitManager>.Instance.isNonBinary = false;
+        CharInitManager.Instance.isNonBinary = false;
 
         //Initialize UI
         /*the dice.. go go*/
-        SingletonMonoBehaviour<UIManager>.Instance.InitUI();
+        UIManager.Instance.InitUI();
         exitButton.SetActive(false);
 
         //STOP MUSIC
-        SingletonMonoBehaviour<SoundManager>.Instance.StopAllSound();
+        SoundManager.Instance.StopAllSound();
     }
     
     [YarnCommand("changeScene")]
     public void ChangeScene(string sceneName) {
         if(sceneName == "charCreate") {
             //for Json file -- make sure to reset it...
-            SingletonMonoBehaviour<SceneControllerManager>.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.CharCreate.ToString());
+            SceneControllerManager.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.CharCreate.ToString());
             //update current Scene
             currentScene = SceneName.CharCreate;
         }
 
         else if(sceneName == "startLife") {
-            SingletonMonoBehaviour<SceneControllerManager>.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.IntroScene.ToString());
+            SceneControllerManager.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.IntroScene.ToString());
             //update current Scene
             currentScene = SceneName.IntroScene;
         }
 
         else if(sceneName == "atHospital") {
-            SingletonMonoBehaviour<SceneControllerManager>.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.Hospital1.ToString());
+            SceneControllerManager.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.Hospital1.ToString());
             //update current Scene
             currentScene = SceneName.Hospital1;
         }
 
         else if(sceneName == "childhood") {
-              SingletonMonoBehaviour<SceneControllerManager>.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.Baby1.ToString());
+              SceneControllerManager.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.Baby1.ToString());
             //update current Scene
             currentScene = SceneName.Baby1;
         }
 
         else if(sceneName == "job") {
-              SingletonMonoBehaviour<SceneControllerManager>.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.Work1.ToString());
+              SceneControllerManager.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.Work1.ToString());
             //update current Scene
             currentScene = SceneName.Work1;
         }
 
         else if(sceneName == "final") {
-            SingletonMonoBehaviour<SceneControllerManager>.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.Final.ToString());
+            SceneControllerManager.Instance.FadeAndLoadScene(currentScene.ToString(), SceneName.Final.ToString());
             //update current Scene
             currentScene = SceneName.Final;
         }
@@ -184,8 +184,8 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
 
     public void SaveGamePlayedOnce()
     {
-        SingletonMonoBehaviour<SaveManager>.Instance.dataInfo.hasCompletedOnce = true;
-        SingletonMonoBehaviour<SaveManager>.Instance.Save();
+        SaveManager.Instance.dataInfo.hasCompletedOnce = true;
+        SaveManager.Instance.Save();
     }
     
     public void QuitGame() {
@@ -361,7 +361,7 @@ public class GameManager : SingletonMonoBehaviour<GameManager>
         if(mc == null) {return;}
 
         /*when finish panel set and move onto the next panel... there are intransition panels too... */
-        if(SingletonMonoBehaviour<GameManager>.Instance.currentScene != SceneName.IntroScene) {
+        if(GameManager.Instance.currentScene != SceneName.IntroScene) {
             //refering to panel sets setup here, in panelset - Init function, it turns off all grey out panels
             float panelXLoc = ReturnPanelXLoc(panelNum);
             //just in case it's an intermediate panel -- means it's a panel set change, so skip moving the character (we don't have param set for this, since certain scenes don't have intro)

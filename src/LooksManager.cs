@@ -27,13 +27,13 @@ public class LooksManager : SingletonMonoBehaviour<LooksManager>
     public void TintFaceHair(CharacterInfo thisCharInfo, SpriteRenderer playerFace, SpriteRenderer playerHair) {
         if(playerFace != null && playerHair != null) {
             if(thisCharInfo.charSkin == Skintone.Light) { 
-                playerFace.color = SingletonMonoBehaviour<GameManager>.Instance.lightSkinOptions[thisCharInfo.skinColor]; 
-                playerHair.color = SingletonMonoBehaviour<GameManager>.Instance.lightHairOptions[thisCharInfo.hairColor];
+                playerFace.color = GameManager.Instance.lightSkinOptions[thisCharInfo.skinColor]; 
+                playerHair.color = GameManager.Instance.lightHairOptions[thisCharInfo.hairColor];
 
             }//if light
             else { 
-                playerFace.color = SingletonMonoBehaviour<GameManager>.Instance.darkSkinOptions[thisCharInfo.skinColor];
-                playerHair.color = SingletonMonoBehaviour<GameManager>.Instance.darkHairOptions[thisCharInfo.hairColor];
+                playerFace.color = GameManager.Instance.darkSkinOptions[thisCharInfo.skinColor];
+                playerHair.color = GameManager.Instance.darkHairOptions[thisCharInfo.hairColor];
             }//if dark
         }
     }

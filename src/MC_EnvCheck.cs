@@ -40,7 +40,7 @@ public class MC_EnvCheck : MonoBehaviour
 		var changePlayer = GetComponent<ChangePlayer>();
 		if (changePlayer == null) return;
 
-		string envType = SingletonMonoBehaviour<ChanceManager>.Instance.envCheck.DiceCheck(thisCharInfo.charClass);
+		string envType = ChanceManager.Instance.envCheck.DiceCheck(thisCharInfo.charClass);
 		switch (envType)
 		{
 			case "richCrime":

@@ -19,7 +19,7 @@ public class MC_GradCheck : MonoBehaviour
 		var changePlayer = GetComponent<ChangePlayer>();
 		if (changePlayer == null) return;
 
-		string eduType = SingletonMonoBehaviour<ChanceManager>.Instance.gradCheck.DiceCheck(thisCharInfo);
+		string eduType = ChanceManager.Instance.gradCheck.DiceCheck(thisCharInfo);
 		if (thisCharInfo.charClass == ClassHier.Rich)
 		{
 			switch (eduType)

@@ -21,7 +21,7 @@ public class MC_NatDiCheck : MonoBehaviour
         {
             return;
         }
-        string path = SingletonMonoBehaviour<ChanceManager>.Instance.natDiCheck.DiceCheck(thisCharInfo);
+        string path = ChanceManager.Instance.natDiCheck.DiceCheck(thisCharInfo);
         if (path != null) 
         {
             switch (path) 

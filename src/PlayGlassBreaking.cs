@@ -4,6 +4,6 @@ public class PlayGlassBreaking : MonoBehaviour
 {
     private void OnEnable() 
     {
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("glassBreak");
+        SoundManager.Instance.PlaySound("glassBreak");
     }
 }

@@ -4,6 +4,6 @@ public class PlayGlassCracking : MonoBehaviour
 {
     private void OnEnable() 
     {
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("glassCrack");
+        SoundManager.Instance.PlaySound("glassCrack");
     }
 }

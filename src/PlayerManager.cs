@@ -11,10 +11,10 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
     {
         if(!CheckIfDeathMoment()) { return; }
 
-        if(!SingletonMonoBehaviour<GameManager>.Instance.topInfo.isDead) {
-            if(!IsPlayerDead(SingletonMonoBehaviour<GameManager>.Instance.topInfo)) {
-                if(!SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.isDead) {
-                    IsPlayerDead(SingletonMonoBehaviour<GameManager>.Instance.bottomInfo);
+        if(!GameManager.Instance.topInfo.isDead) {
+            if(!IsPlayerDead(GameManager.Instance.topInfo)) {
+                if(!GameManager.Instance.bottomInfo.isDead) {
+                    IsPlayerDead(GameManager.Instance.bottomInfo);
                 }
             }
         }
@@ -32,8 +32,8 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
         PanelInfo[] foundPanels = Object.FindObjectsOfType<PanelInfo>();
         for(int i = 0; i < foundPanels.Length; i ++)
         {
-            if(foundPanels[i].panelNum == SingletonMonoBehaviour<GameManager>.Instance.panelNum) {
-                if(foundPanels[i].panelSetNum == SingletonMonoBehaviour<GameManager>.Instance.panelSetNum) {
+            if(foundPanels[i].panelNum == GameManager.Instance.panelNum) {
+                if(foundPanels[i].panelSetNum == GameManager.Instance.panelSetNum) {
                     //if there is disease or debt, it stops here coz death gonna happen
                     if(foundPanels[i].nameOfIncident != EventCheck.none
                     || foundPanels[i].nameOfDisaster != DisasterCheck.none) {
@@ -45,25 +45,25 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
 
         /* at hospital get away with burglary because assume got at home, this is hospital, and cannot be burglaried..
         but if at a dangerous job or something, then will still die */
-        if(SingletonMonoBehaviour<GameManager>.Instance.currentScene == SceneName.Hospital1) { return false; }
+        if(GameManager.Instance.currentScene == SceneName.Hospital1) { return false; }
 
         /* starting panels:
         any disease turning into fatal dmg in babyscene: 
         --the first 4 panels in first panel set are the safe ones....
         */
-        if(SingletonMonoBehaviour<GameManager>.Instance.currentScene == SceneName.Baby1) {
-            if(SingletonMonoBehaviour<GameManager>.Instance.panelSetNum == 0) {
-                if(SingletonMonoBehaviour<GameManager>.Instance.panelNum < 5) {return false;}
+        if(GameManager.Instance.currentScene == SceneName.Baby1) {
+            if(GameManager.Instance.panelSetNum == 0) {
+                if(GameManager.Instance.panelNum < 5) {return false;}
             }
         }
 
         /* work scene, --
         1st panel set is checking unemployment -- 
         2nd panel set, have to go forward, just cuz it's the start of game, no backing out */
-        if(SingletonMonoBehaviour<GameManager>.Instance.currentScene == SceneName.Work1) {
-            if(SingletonMonoBehaviour<GameManager>.Instance.panelSetNum == 0) { return false;}
-            else if(SingletonMonoBehaviour<GameManager>.Instance.panelSetNum == 1) {//end of panelset
-                if(SingletonMonoBehaviour<GameManager>.Instance.panelNum < 2) {//ending panels
+        if(GameManager.Instance.currentScene == SceneName.Work1) {
+            if(GameManager.Instance.panelSetNum == 0) { return false;}
+            else if(GameManager.Instance.panelSetNum == 1) {//end of panelset
+                if(GameManager.Instance.panelNum < 2) {//ending panels
                     return false;
                 }
             }
@@ -94,22 +94,22 @@ public class PlayerManager : SingletonMonoBehaviour<PlayerManager> {
 
     private void FixDeadCharInfo(CharacterInfo info) {
        if(info.isDead) {
-            Object.FindObjectOfType<PlayerSceneCont>().SetupPanelDeath(SingletonMonoBehaviour<GameManager>.Instance.panelSetNum,
-                                                                SingletonMonoBehaviour<GameManager>.Instance.panelNum);
+            Object.FindObjectOfType<PlayerSceneCont>().SetupPanelDeath(GameManager.Instance.panelSetNum,
+                                                                GameManager.Instance.panelNum);
         }
 
         /*game over if mc dead*/
-        if((SingletonMonoBehaviour<GameManager>.Instance.topInfo.isDead && SingletonMonoBehaviour<GameManager>.Instance.topInfo.isMainChar)
-            || (SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.isDead && SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.isMainChar))
+        if((GameManager.Instance.topInfo.isDead && GameManager.Instance.topInfo.isMainChar)
+            || (GameManager.Instance.bottomInfo.isDead && GameManager.Instance.bottomInfo.isMainChar))
         {
             Debug.Log("MC has died. Quit.");
             //MC is dead then go to charc create thing
-            SingletonMonoBehaviour<GameManager>.Instance.ChangeScene("charCreate");
+            GameManager.Instance.ChangeScene("charCreate");
         }
         
         /*continue if other's dead or mc alive..*/
-        if((SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.isDead && SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.isMainChar == false)
-        || (SingletonMonoBehaviour<GameManager>.Instance.topInfo.isDead && SingletonMonoBehaviour<GameManager>.Instance.topInfo.isMainChar == false)){
+        if((GameManager.Instance.bottomInfo.isDead && GameManager.Instance.bottomInfo.isMainChar == false)
+        || (GameManager.Instance.topInfo.isDead && GameManager.Instance.topInfo.isMainChar == false)){
             Debug.Log("Other has died. MC can cont.");
         }
     }

@@ -32,7 +32,7 @@ public class PlayerMoveCont : MonoBehaviour
     void FixedUpdate()
     {
         //If enter name screen has not been inactive, diasble movement
-        if (SingletonMonoBehaviour<UIManager>.Instance.enterNameScreen.activeSelf)
+        if (UIManager.Instance.enterNameScreen.activeSelf)
             return;
 
         // Once set by StopMovement or PanelFinished, nothing in this class clears isDone, so the

@@ -41,9 +41,9 @@ public class PlayerNameDisplay : MonoBehaviour
             textBox.gameObject.SetActive(true);
             textImg.gameObject.SetActive(true);
             if (topRow){
-                textBox.text = SingletonMonoBehaviour<GameManager>.Instance.topInfo.charName;
+                textBox.text = GameManager.Instance.topInfo.charName;
             } else {
-                textBox.text = SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.charName;
+                textBox.text = GameManager.Instance.bottomInfo.charName;
             }
         }
 
@@ -59,8 +59,8 @@ public class PlayerNameDisplay : MonoBehaviour
         textImg.sprite = nameTag;
         textBox.color = new Color32(130, 0, 0, 255);
 
-        if (topRow && SingletonMonoBehaviour<GameManager>.Instance.topInfo.isMainChar ||
-            !topRow && SingletonMonoBehaviour<GameManager>.Instance.bottomInfo.isMainChar)
+        if (topRow && GameManager.Instance.topInfo.isMainChar ||
+            !topRow && GameManager.Instance.bottomInfo.isMainChar)
         {
             if (nameMCTag == null){
             return;

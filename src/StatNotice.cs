@@ -27,7 +27,7 @@ public class StatNotice : MonoBehaviour
                 if(healthDown != null)
                 {
                     statNoticeSprRend.sprite = healthDown;
-                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("badPing");
+                    SoundManager.Instance.PlaySound("badPing");
                 }
                 break;
 
@@ -35,7 +35,7 @@ public class StatNotice : MonoBehaviour
                 if(healthAdd != null)
                 {
                     statNoticeSprRend.sprite = healthAdd;
-                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("goodPing");
+                    SoundManager.Instance.PlaySound("goodPing");
                 }
                 break;
 
@@ -43,7 +43,7 @@ public class StatNotice : MonoBehaviour
                 if(goodEdu != null)
                 {
                     statNoticeSprRend.sprite = goodEdu;
-                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("goodPing");
+                    SoundManager.Instance.PlaySound("goodPing");
                 }
                 break;
 
@@ -51,7 +51,7 @@ public class StatNotice : MonoBehaviour
                 if(poorEdu != null)
                 {
                     statNoticeSprRend.sprite = poorEdu;
-                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("badPing");
+                    SoundManager.Instance.PlaySound("badPing");
                 }
                 break;
 
@@ -59,7 +59,7 @@ public class StatNotice : MonoBehaviour
                 if(inDebt != null)
                 {
                     statNoticeSprRend.sprite = inDebt;
-                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("badPing");
+                    SoundManager.Instance.PlaySound("badPing");
                 }
                 break;
 
@@ -67,7 +67,7 @@ public class StatNotice : MonoBehaviour
                 if(policeWary != null)
                 {
                     statNoticeSprRend.sprite = policeWary;
-                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("badPing");
+                    SoundManager.Instance.PlaySound("badPing");
                 }
                 break;
 
@@ -75,7 +75,7 @@ public class StatNotice : MonoBehaviour
                 if(policeFear != null)
                 {
                     statNoticeSprRend.sprite = policeFear;
-                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("badPing");
+                    SoundManager.Instance.PlaySound("badPing");
                 }
                 break;
 
@@ -83,7 +83,7 @@ public class StatNotice : MonoBehaviour
                 if(policeDistrust != null)
                 {
                     statNoticeSprRend.sprite = policeDistrust;
-                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("badPing");
+                    SoundManager.Instance.PlaySound("badPing");
                 }
                 break;
             
@@ -91,7 +91,7 @@ public class StatNotice : MonoBehaviour
                 if(isParentalCarer != null)
                 {
                     statNoticeSprRend.sprite = isParentalCarer;
-                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySound("badPing");
+                    SoundManager.Instance.PlaySound("badPing");
                 }
                 break;
         }
