@@ -34,32 +34,32 @@ public class ChangeBg : MonoBehaviour
             switch (branching)
             {
                 case EventCheck.HospitalCheck:
-                    Bg_HospitalCheck y = GetComponent<Bg_HospitalCheck>();
-                    if (y != null){ y.ChangeBg(thisCharInfo); }
+                    Bg_HospitalCheck hospitalCheck = GetComponent<Bg_HospitalCheck>();
+                    if (hospitalCheck != null){ hospitalCheck.ChangeBg(thisCharInfo); }
                     break;
                 case EventCheck.HouseCheck:
-                    Bg_HouseCheck h = GetComponent<Bg_HouseCheck>();
-                    if (h != null) { h.ChangeBg(thisCharInfo); }
+                    Bg_HouseCheck houseCheck = GetComponent<Bg_HouseCheck>();
+                    if (houseCheck != null) { houseCheck.ChangeBg(thisCharInfo); }
                     break;
                 case EventCheck.EnvCheck:
-                    Bg_EnvCheck e = GetComponent<Bg_EnvCheck>();
-                    if (e != null) { e.ChangeBg(thisCharInfo); }
+                    Bg_EnvCheck envCheck = GetComponent<Bg_EnvCheck>();
+                    if (envCheck != null) { envCheck.ChangeBg(thisCharInfo); }
                     break;
                 case EventCheck.GradCheck:
-                    Bg_GradCheck g = GetComponent<Bg_GradCheck>();
-                    if (g != null){ g.ChangeBg(thisCharInfo); }
+                    Bg_GradCheck gradCheck = GetComponent<Bg_GradCheck>();
+                    if (gradCheck != null){ gradCheck.ChangeBg(thisCharInfo); }
                     break;
                 case EventCheck.JobCheck:
-                    Bg_JobCheck o = GetComponent<Bg_JobCheck>();
-                    if (o != null){ o.ChangeBg(thisCharInfo); }
+                    Bg_JobCheck jobCheck = GetComponent<Bg_JobCheck>();
+                    if (jobCheck != null){ jobCheck.ChangeBg(thisCharInfo); }
                     break;
                 case EventCheck.Job2Check:
-                    Bg_Job2Check p = GetComponent<Bg_Job2Check>();
-                    if (p != null){ p.ChangeBg(thisCharInfo); }
+                    Bg_Job2Check job2Check = GetComponent<Bg_Job2Check>();
+                    if (job2Check != null){ job2Check.ChangeBg(thisCharInfo); }
                     break;
                 case EventCheck.NatDiCheck:
-                    Bg_NatDiCheck d = GetComponent<Bg_NatDiCheck>();
-                    if (d != null){ d.ChangeBg(thisCharInfo); }
+                    Bg_NatDiCheck natDiCheck = GetComponent<Bg_NatDiCheck>();
+                    if (natDiCheck != null){ natDiCheck.ChangeBg(thisCharInfo); }
                     break;
             }
         }
@@ -72,15 +72,15 @@ public class ChangeBg : MonoBehaviour
                 case DisasterCheck.ParentSick:
                     if (GameManager.Instance.isParentSick)
                     {
-                        Bg_ParentSick z = GetComponent<Bg_ParentSick>();
-                        if(z != null){ z.ChangeBg(thisCharInfo);}
+                        Bg_ParentSick parentSick = GetComponent<Bg_ParentSick>();
+                        if(parentSick != null){ parentSick.ChangeBg(thisCharInfo);}
                     }
                     break;
                 case DisasterCheck.Burglary:
                     if (GameManager.Instance.isBurglared)
                     {
-                        Bg_Burglary q = GetComponent<Bg_Burglary>();
-                        if (q != null) { q.ChangeBg(thisCharInfo); }
+                        Bg_Burglary burglary = GetComponent<Bg_Burglary>();
+                        if (burglary != null) { burglary.ChangeBg(thisCharInfo); }
                     }
                     break;
             }

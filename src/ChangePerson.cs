@@ -53,28 +53,28 @@ public class ChangePerson : MonoBehaviour
         switch (branching)
         {
             case EventCheck.HouseCheck:
-                Fam_HouseCheck y = GetComponent<Fam_HouseCheck>();
-                if (y != null){ y.ChangeFam(thisCharInfo); }
+                Fam_HouseCheck houseCheck = GetComponent<Fam_HouseCheck>();
+                if (houseCheck != null){ houseCheck.ChangeFam(thisCharInfo); }
                 break;
             case EventCheck.EnvCheck:
-                Fam_EnvCheck h = GetComponent<Fam_EnvCheck>();
-                if (h != null){ h.ChangeFam(thisCharInfo); }
+                Fam_EnvCheck envCheck = GetComponent<Fam_EnvCheck>();
+                if (envCheck != null){ envCheck.ChangeFam(thisCharInfo); }
                 break;
             case EventCheck.GradCheck:
-                Fam_GradCheck e = GetComponent<Fam_GradCheck>();
-                if (e != null){ e.ChangeFam(thisCharInfo); }
+                Fam_GradCheck gradCheck = GetComponent<Fam_GradCheck>();
+                if (gradCheck != null){ gradCheck.ChangeFam(thisCharInfo); }
                 break;
             case EventCheck.JobCheck:
-                Fam_JobCheck g = GetComponent<Fam_JobCheck>();
-                if (g != null){ g.ChangeFam(thisCharInfo); }
+                Fam_JobCheck jobCheck = GetComponent<Fam_JobCheck>();
+                if (jobCheck != null){ jobCheck.ChangeFam(thisCharInfo); }
                 break;
             case EventCheck.Job2Check:
-                Fam_Job2Check o = GetComponent<Fam_Job2Check>();
-                if (o != null){ o.ChangeFam(thisCharInfo); }
+                Fam_Job2Check job2Check = GetComponent<Fam_Job2Check>();
+                if (job2Check != null){ job2Check.ChangeFam(thisCharInfo); }
                 break;
             case EventCheck.NatDiCheck:
-                Fam_NatDiCheck p = GetComponent<Fam_NatDiCheck>();
-                if (p != null){ p.ChangeFam(thisCharInfo); }
+                Fam_NatDiCheck natDiCheck = GetComponent<Fam_NatDiCheck>();
+                if (natDiCheck != null){ natDiCheck.ChangeFam(thisCharInfo); }
                 break;
         }
         if (disaster != DisasterCheck.none)
@@ -84,8 +84,8 @@ public class ChangePerson : MonoBehaviour
                 case DisasterCheck.ParentSick:
                     if (GameManager.Instance.isParentSick)
                     {
-                        Fam_ParentSick d = GetComponent<Fam_ParentSick>();
-                        if (d != null) { d.SetupFamilyAppearance(thisCharInfo); }
+                        Fam_ParentSick parentSick = GetComponent<Fam_ParentSick>();
+                        if (parentSick != null) { parentSick.SetupFamilyAppearance(thisCharInfo); }
                     }
                     break;
                 case DisasterCheck.Burglary:

@@ -51,32 +51,32 @@ public class ChangePlayer : MonoBehaviour
         switch (branching)
         {
             case EventCheck.HospitalCheck:
-                MC_HospitalCheck y = GetComponent<MC_HospitalCheck>();
-                if (y != null){ y.ChangeMC(thisCharInfo); }
+                MC_HospitalCheck hospitalCheck = GetComponent<MC_HospitalCheck>();
+                if (hospitalCheck != null){ hospitalCheck.ChangeMC(thisCharInfo); }
                 break;
             case EventCheck.HouseCheck:
-                MC_HouseCheck h = GetComponent<MC_HouseCheck>();
-                if (h != null){ h.ChangeMC(thisCharInfo); }
+                MC_HouseCheck houseCheck = GetComponent<MC_HouseCheck>();
+                if (houseCheck != null){ houseCheck.ChangeMC(thisCharInfo); }
                 break;
             case EventCheck.EnvCheck:
-                MC_EnvCheck e = GetComponent<MC_EnvCheck>();
-                if (e != null){ e.ChangeMC(thisCharInfo); }
+                MC_EnvCheck envCheck = GetComponent<MC_EnvCheck>();
+                if (envCheck != null){ envCheck.ChangeMC(thisCharInfo); }
                 break;
             case EventCheck.GradCheck:
-                MC_GradCheck g = GetComponent<MC_GradCheck>();
-                if (g != null){ g.ChangeMC(thisCharInfo); }
+                MC_GradCheck gradCheck = GetComponent<MC_GradCheck>();
+                if (gradCheck != null){ gradCheck.ChangeMC(thisCharInfo); }
                 break;
             case EventCheck.JobCheck:
-                MC_JobCheck o = GetComponent<MC_JobCheck>();
-                if (o != null){ o.ChangeMC(thisCharInfo); }
+                MC_JobCheck jobCheck = GetComponent<MC_JobCheck>();
+                if (jobCheck != null){ jobCheck.ChangeMC(thisCharInfo); }
                 break;
             case EventCheck.Job2Check:
-                MC_Job2Check p = GetComponent<MC_Job2Check>();
-                if (p != null){ p.ChangeMC(thisCharInfo); }
+                MC_Job2Check job2Check = GetComponent<MC_Job2Check>();
+                if (job2Check != null){ job2Check.ChangeMC(thisCharInfo); }
                 break;
             case EventCheck.NatDiCheck:
-                MC_NatDiCheck d = GetComponent<MC_NatDiCheck>();
-                if (d != null){ d.ChangeMC(thisCharInfo); }
+                MC_NatDiCheck natDiCheck = GetComponent<MC_NatDiCheck>();
+                if (natDiCheck != null){ natDiCheck.ChangeMC(thisCharInfo); }
                 break;
         }
         // Disaster overrides run last and only while the matching GameManager flag is set.
@@ -87,15 +87,15 @@ public class ChangePlayer : MonoBehaviour
                 case DisasterCheck.ParentSick:
                     if (GameManager.Instance.isParentSick)
                     {
-                        MC_ParentSick d = GetComponent<MC_ParentSick>();
-                        if (d != null) { d.ChangeMC(thisCharInfo); }
+                        MC_ParentSick parentSick = GetComponent<MC_ParentSick>();
+                        if (parentSick != null) { parentSick.ChangeMC(thisCharInfo); }
                     }
                     break;
                 case DisasterCheck.Burglary:
                     if (GameManager.Instance.isBurglared)
                     {
-                        MC_Burglary b = GetComponent<MC_Burglary>();
-                        if (b != null) { b.ChangeMC(thisCharInfo); }
+                        MC_Burglary burglary = GetComponent<MC_Burglary>();
+                        if (burglary != null) { burglary.ChangeMC(thisCharInfo); }
                     }
                     break;
             }
