@@ -8,8 +8,8 @@ public class Bg_NatDiCheck : MonoBehaviour
     public SO_Backgrounds bg_pandemic;
 
     public void ChangeBg(CharacterInfo thisCharInfo) {
-        ChangeBg bgOn = GetComponent<ChangeBg>();
-        if (bgOn == null) {
+        ChangeBg changeBg = GetComponent<ChangeBg>();
+        if (changeBg == null) {
             return;
         }
         if (GetComponent<SpriteRenderer>() == null){
@@ -20,28 +20,28 @@ public class Bg_NatDiCheck : MonoBehaviour
         if (path != null) {
             switch (path) {
                 case "richFlood":
-                    bgOn.SetupBgAppearance(thisCharInfo, bg_flood);
+                    changeBg.SetupBgAppearance(thisCharInfo, bg_flood);
                     break;
                 case "richEarthquake":
-                    bgOn.SetupBgAppearance(thisCharInfo, bg_earth);
+                    changeBg.SetupBgAppearance(thisCharInfo, bg_earth);
                     break;
                 case "richAccident":
-                    bgOn.SetupBgAppearance(thisCharInfo, bg_accident);
+                    changeBg.SetupBgAppearance(thisCharInfo, bg_accident);
                     break;
                 case "richPandemic":
-                    bgOn.SetupBgAppearance(thisCharInfo, bg_pandemic);
+                    changeBg.SetupBgAppearance(thisCharInfo, bg_pandemic);
                     break;
                 case "poorFlood":
-                    bgOn.SetupBgAppearance(thisCharInfo, bg_flood);
+                    changeBg.SetupBgAppearance(thisCharInfo, bg_flood);
                     break;
                 case "poorEarthquake":
-                    bgOn.SetupBgAppearance(thisCharInfo, bg_earth);
+                    changeBg.SetupBgAppearance(thisCharInfo, bg_earth);
                     break;
                 case "poorAccident":
-                    bgOn.SetupBgAppearance(thisCharInfo, bg_accident);
+                    changeBg.SetupBgAppearance(thisCharInfo, bg_accident);
                     break;
                 case "poorPandemic":
-                    bgOn.SetupBgAppearance(thisCharInfo, bg_pandemic);
+                    changeBg.SetupBgAppearance(thisCharInfo, bg_pandemic);
                     break;
             }
         }   

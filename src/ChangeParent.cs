@@ -7,7 +7,7 @@ public class ChangeParent : MonoBehaviour
     public bool isMainChar;
     public bool isParent2;
     public SceneName sceneReq = SceneName.IntroScene;
-    CharacterInfo getParentInfo;
+    CharacterInfo parentInfo;
     public SO_Person rich_male;
     public SO_Person rich_male2;
     public SO_Person poor_male;
@@ -63,37 +63,37 @@ public class ChangeParent : MonoBehaviour
 
     void UpdateParentsInfo()
     {
-        getParentInfo = new CharacterInfo();
+        parentInfo = new CharacterInfo();
 
         if (isMainChar) // if it is up or down
         {
             if (GameManager.Instance.topInfo.isMainChar)
             {
-                getParentInfo = GameManager.Instance.topInfo;
+                parentInfo = GameManager.Instance.topInfo;
             }
             else // if this main char is bottom row
             {
-                getParentInfo = GameManager.Instance.bottomInfo;
+                parentInfo = GameManager.Instance.bottomInfo;
             }
         }
         else // if it is parallel character's parents
         {
             if (GameManager.Instance.topInfo.isMainChar) // if it is the parent of bottom characteres parents
             {
-                getParentInfo = GameManager.Instance.bottomInfo;
+                parentInfo = GameManager.Instance.bottomInfo;
             }
             else // if this main char is bottom row
             {
-                getParentInfo = GameManager.Instance.topInfo;
+                parentInfo = GameManager.Instance.topInfo;
             }
         }
 
-        switch(getParentInfo.parentType)
+        switch(parentInfo.parentType)
         {
             case Parent.HetParents:
                 if (isParent2)
                 {
-                    if (getParentInfo.charClass == ClassHier.Rich)
+                    if (parentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_male2);
                     }
@@ -104,7 +104,7 @@ public class ChangeParent : MonoBehaviour
                 }
                 if (!isParent2)
                 {
-                    if (getParentInfo.charClass == ClassHier.Rich)
+                    if (parentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_female);
                     }
@@ -122,7 +122,7 @@ public class ChangeParent : MonoBehaviour
                 }
                 if (!isParent2)
                 {
-                    if (getParentInfo.charClass == ClassHier.Rich)
+                    if (parentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_female);
                     }
@@ -140,7 +140,7 @@ public class ChangeParent : MonoBehaviour
                 }
                 if (!isParent2)
                 {
-                    if (getParentInfo.charClass == ClassHier.Rich)
+                    if (parentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_male);
                     }
@@ -154,7 +154,7 @@ public class ChangeParent : MonoBehaviour
             case Parent.LesParents:
                 if (isParent2)
                 {
-                    if (getParentInfo.charClass == ClassHier.Rich)
+                    if (parentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_female2);
                     }
@@ -165,7 +165,7 @@ public class ChangeParent : MonoBehaviour
                 }
                 if (!isParent2)
                 {
-                    if (getParentInfo.charClass == ClassHier.Rich)
+                    if (parentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_female);
                     }
@@ -179,7 +179,7 @@ public class ChangeParent : MonoBehaviour
             case Parent.GayParents:
                 if (isParent2)
                 {
-                    if (getParentInfo.charClass == ClassHier.Rich)
+                    if (parentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_male2);
                     }
@@ -190,7 +190,7 @@ public class ChangeParent : MonoBehaviour
                 }
                 if (!isParent2)
                 {
-                    if (getParentInfo.charClass == ClassHier.Rich)
+                    if (parentInfo.charClass == ClassHier.Rich)
                     {
                         ChangeCharacterImage(rich_male);
                     }
@@ -225,31 +225,31 @@ public class ChangeParent : MonoBehaviour
 
     void ChangeCharacterSkin()
     {
-        if (!isParent2 || (isParent2 && !getParentInfo.isParentInterracial))
+        if (!isParent2 || (isParent2 && !parentInfo.isParentInterracial))
         {
-            if (getParentInfo.charSkin == Skintone.Light)
+            if (parentInfo.charSkin == Skintone.Light)
             {
-                skinRend.color = GameManager.Instance.lightSkinOptions[getParentInfo.skinColor];
-                hairRend.color = GameManager.Instance.lightHairOptions[getParentInfo.hairColor];
+                skinRend.color = GameManager.Instance.lightSkinOptions[parentInfo.skinColor];
+                hairRend.color = GameManager.Instance.lightHairOptions[parentInfo.hairColor];
             }
             else
             {
-                skinRend.color = GameManager.Instance.darkSkinOptions[getParentInfo.skinColor];
-                hairRend.color = GameManager.Instance.darkHairOptions[getParentInfo.hairColor];
+                skinRend.color = GameManager.Instance.darkSkinOptions[parentInfo.skinColor];
+                hairRend.color = GameManager.Instance.darkHairOptions[parentInfo.hairColor];
             }
         }
 
-        if (isParent2 && getParentInfo.isParentInterracial)
+        if (isParent2 && parentInfo.isParentInterracial)
         {
-            if (getParentInfo.parentSkinTone == Skintone.Dark)
+            if (parentInfo.parentSkinTone == Skintone.Dark)
             {
-                skinRend.color = GameManager.Instance.darkSkinOptions[getParentInfo.parent2SkinColor];
-                hairRend.color = GameManager.Instance.darkHairOptions[getParentInfo.parent2HairColor];
+                skinRend.color = GameManager.Instance.darkSkinOptions[parentInfo.parent2SkinColor];
+                hairRend.color = GameManager.Instance.darkHairOptions[parentInfo.parent2HairColor];
             }
             else
             {
-                skinRend.color = GameManager.Instance.lightSkinOptions[getParentInfo.parent2SkinColor];
-                hairRend.color = GameManager.Instance.lightHairOptions[getParentInfo.parent2HairColor];
+                skinRend.color = GameManager.Instance.lightSkinOptions[parentInfo.parent2SkinColor];
+                hairRend.color = GameManager.Instance.lightHairOptions[parentInfo.parent2HairColor];
             }
         }
     }

@@ -6,7 +6,7 @@ public class Dice_Burglary : MonoBehaviour
     // event happened in this character's house - should receive randomChance value from GM
     
     // route appropriate dialogue accordingly
-    public string DiceCheck(ClassHier isRich) {
+    public string DiceCheck(ClassHier charClass) {
         int localChance = GameManager.Instance.randomChance;
         if (TestManager.Instance.turnOffBurglary) {
             // Forcing 99 means the burglary only happens if shockChance is above 99.
@@ -15,7 +15,7 @@ public class Dice_Burglary : MonoBehaviour
 
         string route = "richBurglary";
         
-        if (isRich == ClassHier.Rich) {
+        if (charClass == ClassHier.Rich) {
             // Strict less-than: with shockChance 30, a roll of 29 is a burglary and 30 is not.
             if (localChance < Settings.Instance.shockChance) {
                 route = "richBurglary";

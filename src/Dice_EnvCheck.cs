@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class Dice_EnvCheck : MonoBehaviour
 {
-	public string DiceCheck(ClassHier isRich)
+	public string DiceCheck(ClassHier charClass)
 	{
 		var num = GameManager.Instance.randomChance;
 		var result = "richCrime";
 
-		if (isRich == ClassHier.Rich)
+		if (charClass == ClassHier.Rich)
 		{
 			if (num < Settings.Instance.crime) result = "richCrime";
 			if (num >= Settings.Instance.crime && num < Settings.Instance.publicUt) result = "richPublicUt";

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class Dice_HospitalCheck : MonoBehaviour
 {
-    public string DiceCheck(ClassHier isRich)
+    public string DiceCheck(ClassHier charClass)
     {
         string diceResult = "regular";
 
-        if (isRich == ClassHier.Rich)
+        if (charClass == ClassHier.Rich)
         {
             //firstSickness
             if (GameManager.Instance.randomChance < Settings.Instance.richSick)

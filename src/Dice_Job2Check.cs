@@ -30,7 +30,7 @@ public class Dice_Job2Check : MonoBehaviour
             switch (info.job)
             {
                 case Job.WhiteCollar:
-                    if(SetSuccessChangesInWCJob2(info) == true)
+                    if(IsWCJob2Success(info) == true)
                     {
                         diceResult = "richWhiteCollarSuccess";
                     }
@@ -84,7 +84,7 @@ public class Dice_Job2Check : MonoBehaviour
             switch (info.job)
             {
                 case Job.WhiteCollar:
-                    if(SetSuccessChangesInWCJob2(info) == true)
+                    if(IsWCJob2Success(info) == true)
                     {
                         diceResult = "poorWhiteCollarSuccess";
                     }
@@ -118,7 +118,7 @@ public class Dice_Job2Check : MonoBehaviour
 
     }
 
-    private bool SetSuccessChangesInWCJob2(CharacterInfo info)
+    private bool IsWCJob2Success(CharacterInfo info)
     {
         if (info.charClass == ClassHier.Rich)
         {

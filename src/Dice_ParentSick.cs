@@ -6,7 +6,7 @@ public class Dice_ParentSick : MonoBehaviour
     /// Same rule as Dice_Burglary, but sets GameManager.isParentSick. Any class other than Rich
     /// takes the poor routes.
     /// </summary>
-    public string DiceCheck(ClassHier isRich) {
+    public string DiceCheck(ClassHier charClass) {
         int localChance = GameManager.Instance.randomChance;
         if (TestManager.Instance.turnOffParentsSick) {
             localChance = 99;
@@ -14,7 +14,7 @@ public class Dice_ParentSick : MonoBehaviour
 
         string route = "richOther";
         
-        if (isRich == ClassHier.Rich) {
+        if (charClass == ClassHier.Rich) {
             // Strict less-than: with shockChance 30, a roll of 29 makes the parent sick and 30
             // does not.
             if (localChance < Settings.Instance.shockChance) {

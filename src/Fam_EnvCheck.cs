@@ -76,11 +76,11 @@ public class Fam_EnvCheck : MonoBehaviour
 		}
 	}
 
-	void HandleCrime(SO_Person mcSprites, CharacterInfo thisCharInfo, ChangePerson changeFam)
+	void HandleCrime(SO_Person famSprites, CharacterInfo thisCharInfo, ChangePerson changeFam)
 	{
-		if (mcSprites != null)
+		if (famSprites != null)
 		{
-			changeFam.SetupFamilyAppearance(thisCharInfo, mcSprites);
+			changeFam.SetupFamilyAppearance(thisCharInfo, famSprites);
 			return;
 		}
 		switch (thisCharInfo.isPoliceProfiled)
@@ -104,11 +104,11 @@ public class Fam_EnvCheck : MonoBehaviour
 		}
 	}
 
-	void HandlePublicUt(SO_Person mcSprites, CharacterInfo thisCharInfo, ChangePerson changeFam)
+	void HandlePublicUt(SO_Person famSprites, CharacterInfo thisCharInfo, ChangePerson changeFam)
 	{
-		if (mcSprites != null)
+		if (famSprites != null)
 		{
-			changeFam.SetupFamilyAppearance(thisCharInfo, mcSprites);
+			changeFam.SetupFamilyAppearance(thisCharInfo, famSprites);
 			return;
 		}
 		if (thisCharInfo.charClass == ClassHier.Rich)
@@ -123,11 +123,11 @@ public class Fam_EnvCheck : MonoBehaviour
 		}
 	}
 
-	void HandleBanks(SO_Person mcSprites, CharacterInfo thisCharInfo, ChangePerson changeFam)
+	void HandleBanks(SO_Person famSprites, CharacterInfo thisCharInfo, ChangePerson changeFam)
 	{
-		if (mcSprites != null)
+		if (famSprites != null)
 		{
-			changeFam.SetupFamilyAppearance(thisCharInfo, mcSprites);
+			changeFam.SetupFamilyAppearance(thisCharInfo, famSprites);
 			return;
 		}
 		if (thisCharInfo.charClass == ClassHier.Rich)

@@ -30,7 +30,7 @@ public class ObjSimpleMovement : MonoBehaviour
     [SerializeField] private float startyLoc;
     [SerializeField] private float endyLoc;
     [Header("Misc")]
-    private Transform rect;
+    private Transform ownTransform;
     public bool isMoving;
 
     private void FixedUpdate()
@@ -111,18 +111,18 @@ public class ObjSimpleMovement : MonoBehaviour
                 if (isRiseReturn){
                     yDist += Time.fixedDeltaTime * riseFallSpeed;
                     transform.position = new Vector3(transform.position.x, transform.position.y + yDist, transform.position.z);
-                    if (rect.position.y > endyLoc)
+                    if (ownTransform.position.y > endyLoc)
                     {
-                        rect.position = new Vector3(transform.position.x, startyLoc, transform.position.z);
+                        ownTransform.position = new Vector3(transform.position.x, startyLoc, transform.position.z);
                         yDist = 0;
                     }
                 }
                 if (isFallReturn){
                      yDist += Time.fixedDeltaTime * riseFallSpeed;
                     transform.position = new Vector3(transform.position.x, transform.position.y - yDist, transform.position.z);
-                    if (rect.position.y < endyLoc)
+                    if (ownTransform.position.y < endyLoc)
                     {
-                        rect.position = new Vector3(transform.position.x, startyLoc, transform.position.z);
+                        ownTransform.position = new Vector3(transform.position.x, startyLoc, transform.position.z);
                         yDist = 0;
                     }
                 }
@@ -153,12 +153,12 @@ public class ObjSimpleMovement : MonoBehaviour
 
     private void OnEnable() 
     {
-        rect = GetComponent<Transform>();
+        ownTransform = GetComponent<Transform>();
         isMoving = true;
         xDist = 0;
         yDist = 0;
         angDist = 0;
-        startyLoc = rect.position.y;
+        startyLoc = ownTransform.position.y;
     }
 
     private void OnDisable() 
