@@ -44,8 +44,7 @@ public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
         }
         else 
         {
-            var x = NoOddsMenu();
-            StartCoroutine(x);
+            StartCoroutine(NoOddsMenu());
         }   
     }
 
@@ -71,18 +70,17 @@ public class ChanceManager : SingletonMonoBehaviour<ChanceManager>
             return;
         }
         //Get Main Panel creation info
-        var x = WaitForDisplayBar(diceRoll[0]);
-        StartCoroutine(x);
+        StartCoroutine(WaitForDisplayBar(diceRoll[0]));
     }
 
-    IEnumerator WaitForDisplayBar(PanelInfo panelInfoList)
+    IEnumerator WaitForDisplayBar(PanelInfo diceRoll)
     {
-        if (panelInfoList.isSecretBranch == false)
+        if (diceRoll.isSecretBranch == false)
         {
             yield return UIManager.Instance.ShowDiceRollResults();
         }
         //Create branching paths
-        CreateBranchingPaths(panelInfoList);
+        CreateBranchingPaths(diceRoll);
     }
 
     private void CreateBranchingPaths(PanelInfo diceRoll) {

@@ -134,13 +134,13 @@ public class CharInitManager : SingletonMonoBehaviour<CharInitManager>
 
         do
         {
-            if ((int)parallelCharGender == 0)
+            if (parallelCharGender == Gender.Male)
             {
-                newName = Settings.Instance.maleNames[UnityEngine.Random.Range(0, (Settings.Instance.maleNames.Length))];
+                newName = Settings.Instance.maleNames[UnityEngine.Random.Range(0, Settings.Instance.maleNames.Length)];
             }
             else
             {
-                newName = Settings.Instance.femaleNames[UnityEngine.Random.Range(0, (Settings.Instance.femaleNames.Length))];
+                newName = Settings.Instance.femaleNames[UnityEngine.Random.Range(0, Settings.Instance.femaleNames.Length)];
             }
 
         } while (newName == playerName);
@@ -346,14 +346,14 @@ public class CharInitManager : SingletonMonoBehaviour<CharInitManager>
 
     private void SetCharData()
     {
-        GameManager.Instance.topInfo.skinColor = SetHair(GameManager.Instance.topInfo.charSkin, SkinToneHair.Skin);
-        GameManager.Instance.topInfo.hairColor = SetHair(GameManager.Instance.topInfo.charSkin, SkinToneHair.Hair);
+        GameManager.Instance.topInfo.skinColor = ChooseColourIndex(GameManager.Instance.topInfo.charSkin, SkinToneHair.Skin);
+        GameManager.Instance.topInfo.hairColor = ChooseColourIndex(GameManager.Instance.topInfo.charSkin, SkinToneHair.Hair);
 
-        GameManager.Instance.bottomInfo.skinColor = SetHair(GameManager.Instance.bottomInfo.charSkin, SkinToneHair.Skin);
-        GameManager.Instance.bottomInfo.hairColor = SetHair(GameManager.Instance.bottomInfo.charSkin, SkinToneHair.Hair);
+        GameManager.Instance.bottomInfo.skinColor = ChooseColourIndex(GameManager.Instance.bottomInfo.charSkin, SkinToneHair.Skin);
+        GameManager.Instance.bottomInfo.hairColor = ChooseColourIndex(GameManager.Instance.bottomInfo.charSkin, SkinToneHair.Hair);
     }
 
-    private int SetHair(Skintone charSkinTone, SkinToneHair hairOrSkin)
+    private int ChooseColourIndex(Skintone charSkinTone, SkinToneHair hairOrSkin)
     {
         int val = 0;
         if (GameManager.Instance.lightHairOptions.Length == 0 ||

@@ -6,12 +6,12 @@ public class Testing : MonoBehaviour
 
     private void OnEnable()
     {
-        EventHandler.AfterSceneLoadEvent += FindPlayerSceneCont;
+        EventHandler.AfterSceneLoadEvent += FindBoundsConfiner;
     }
 
     private void OnDisable()
     {
-        EventHandler.AfterSceneLoadEvent -= FindPlayerSceneCont;
+        EventHandler.AfterSceneLoadEvent -= FindBoundsConfiner;
     }
 
     // Update is called once per frame
@@ -20,7 +20,7 @@ public class Testing : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.M))
         {
             Debug.Log("testing");
-            FindPlayerSceneCont();
+            FindBoundsConfiner();
         }
 
         if (obj != null)
@@ -31,9 +31,9 @@ public class Testing : MonoBehaviour
         }
     }
 
-    private void FindPlayerSceneCont()
+    private void FindBoundsConfiner()
     {
-        var bounds = GameObject.FindWithTag("BoundsConfiner");
+        GameObject.FindWithTag("BoundsConfiner");
     }
 
     private void RemovePlayerSceneCont()
