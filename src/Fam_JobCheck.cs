@@ -9,7 +9,7 @@ public class Fam_JobCheck : MonoBehaviour
     public SO_Person rich_service;
     public SO_Person rich_app;
 
-    [Header("Rich")]
+    [Header("Poor")]
     public SO_Person poor_whitecollar;
     public SO_Person poor_ownbiz;
     public SO_Person poor_service;

@@ -9,7 +9,7 @@ public class MC_JobCheck : MonoBehaviour
     public SO_MC_Sprites rich_service;
     public SO_MC_Sprites rich_app;
 
-    [Header("Rich")]
+    [Header("Poor")]
     public SO_MC_Sprites poor_whitecollar;
     public SO_MC_Sprites poor_ownbiz;
     public SO_MC_Sprites poor_service;

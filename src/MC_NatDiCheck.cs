@@ -8,7 +8,7 @@ public class MC_NatDiCheck : MonoBehaviour
     public SO_MC_Sprites rich_pandemic;
     public SO_MC_Sprites rich_acc;
 
-    [Header("Rich")]
+    [Header("Poor")]
     public SO_MC_Sprites poor_flood;
     public SO_MC_Sprites poor_quake;
     public SO_MC_Sprites poor_pandemic;
