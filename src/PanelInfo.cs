@@ -60,7 +60,7 @@ public class PanelInfo : MonoBehaviour
     private void Awake()
     {
         //Setup the numbers for the panel names
-        char[] tempArr = this.transform.parent.name.ToString().ToCharArray();
+        char[] tempArr = this.transform.parent.name.ToCharArray();
         panelSetNum = int.Parse(tempArr[0].ToString());
         // The panel object's own name must be a plain integer, or int.Parse throws
         // FormatException.

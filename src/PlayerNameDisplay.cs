@@ -12,8 +12,8 @@ public class PlayerNameDisplay : MonoBehaviour
 
     private void Awake() 
     {
-        textBox = GetComponentInChildren<TMPro.TextMeshProUGUI>();
-        textImg = GetComponentInChildren<UnityEngine.UI.Image>();
+        textBox = GetComponentInChildren<TextMeshProUGUI>();
+        textImg = GetComponentInChildren<Image>();
     }
 
     private void SetupCharName()

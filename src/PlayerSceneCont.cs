@@ -55,9 +55,9 @@ public class PlayerSceneCont : MonoBehaviour
 
         for(int i = 0; i < panelSetCopy.Length; ++i)
         {
-            // Each copy keeps its x and sits at y = -2.75. Since that is below 0, SetupPanel
+            // Each copy keeps its x and sits at y = GameManager.bottomPanelSetY. Since that is below 0, SetupPanel
             // treats its panels as bottom-side.
-            GameObject.Instantiate(panelSetCopy[i], new Vector3(panelSetCopy[i].transform.position.x, -2.75f, 0), panelSetCopy[i].transform.rotation);
+            GameObject.Instantiate(panelSetCopy[i], new Vector3(panelSetCopy[i].transform.position.x, GameManager.bottomPanelSetY, 0), panelSetCopy[i].transform.rotation);
         }
     }
 

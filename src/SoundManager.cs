@@ -40,7 +40,6 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
     private void Update()
     {
         soundSlider.value = SFXAud.volume;
-        SFXAud.volume = SFXAud.volume;
         musicAud.volume = SFXAud.volume;
     }
 
@@ -143,7 +142,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
     public void AddSoundButton()
     {
         SFXAud.volume += 0.1f;
-        musicAud.volume += 0.1f; ;
+        musicAud.volume += 0.1f;
         if(SFXAud.volume > 100.0f)
         {
             SFXAud.volume = 100.00f;
