@@ -133,13 +133,13 @@ public class ChangeBg : MonoBehaviour
         }
     }
 
-    public void ChangeBgEmote(CharacterInfo info, SO_Backgrounds getEmote)
+    public void ChangeBgEmote(CharacterInfo info, SO_Backgrounds bgEmote)
     {
         // A null set leaves every emote as it is.
-        if(getEmote == null) { return; }
+        if(bgEmote == null) { return; }
         for (int i = 0; i < bgEmotes.Length; i++)
         {
-            bgEmotes[i].ChangeBgEmote(info, getEmote);
+            bgEmotes[i].ChangeBgEmote(info, bgEmote);
         }
     }
 
